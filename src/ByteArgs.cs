@@ -1,0 +1,35 @@
+using System;
+
+namespace Wellebex
+{
+	/// <summary>
+	/// Progress data sent through webdata.bytesDownloaded.
+	/// </summary>
+	public class ByteArgs : EventArgs
+	{
+		private int _downloaded;
+		private int _total;
+		public int downloaded
+		{
+			get
+			{
+				return this._downloaded;
+			}
+			set
+			{
+				this._downloaded = value;
+			}
+		}
+		public int total
+		{
+			get
+			{
+				return this._total;
+			}
+			set
+			{
+				this._total = value;
+			}
+		}
+	}
+}
