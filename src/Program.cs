@@ -37,6 +37,13 @@ namespace Wellebex
                 Environment.Exit(0);
             }
 
+            if (!utt.CreateTprnImportDirect(Environment.GetCommandLineArgs(), out szError))
+            {
+                MessageBox.Show(szError);
+                utt.CreateInfoPtiFile("FALSE", szError);
+                Environment.Exit(0);
+            }
+
             // The trailing backslash lets later code append file names directly to this path.
             bpar.sStartupPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
             //** CITANJE records-a na MAT-u **
@@ -236,8 +243,6 @@ namespace Wellebex
                 MessageBox.Show("Error update računa");
                 Environment.Exit(0);
             }
-
-            tprns.iFormId = 100; //RAZVOJ - PROBA
 
             // Visual styles and text rendering must be set before the first form is created.
             Application.EnableVisualStyles();
