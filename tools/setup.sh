@@ -35,7 +35,9 @@ reg "software/pc-shift_dg/xprog/reader klijenti" iBegin int 0 iByteEnd int 0 iBy
 # Working folder: the program's Windows paths are literal file and folder names here
 mkdir -p work/'C:\1XSERVIS' work/'C:\1XSERVIS\FAKTURIRANJE'
 cp tools/logo_net.jpg work/'C:\1XSERVIS\FAKTURIRANJE\logo\logo_net.jpg'
-for f in stubs/OnScrKbd/bin/Release/*/*.exe; do if [ -f "$f" ]; then cp "$f" work/; fi; done
+for k in OnScrKbd BOnScrKbd; do
+    mcs -nologo -target:winexe -r:System.Windows.Forms.dll -out:work/$k.exe stubs/OnScrKbd/OnScrKbd.cs
+done
 
 # Stand-ins
 listening() { (exec 3<>/dev/tcp/127.0.0.1/$1) 2>/dev/null; }
