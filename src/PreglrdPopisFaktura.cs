@@ -173,13 +173,10 @@ namespace Wellebex
             }
             else if (SelItem.StartsWith("Popis poslanih faktura"))
             {
-                // The title is built before the end date is reset to now, so it shows the date the
-                // user picked while the query uses today.
                 po_win.sNaslov = SelItem + " od " + dtOd.Value.ToString("dd.MM.yyyy") + " do " + dtDo.Value.ToString("dd.MM.yyyy") + " za MKD - " + txtBlag.Text;
                 po_win.iMarginsLeft = 20;
                 po_win.iMarginsRight = 15;
                 //
-                dtDo.Value = DateTime.Now;
                 //
                 StringBuilder sbSelect = new StringBuilder("SELECT datum_promjene,broj_ulaza,broj_ulaza_org,sifra_partnera,naziv_partnera,");
                 sbSelect.Append("tip_obracuna_auto,period_text,datum_next_auto,vri_maloprodaje,sifra_operatera,opis_operatera,status ");
@@ -206,7 +203,6 @@ namespace Wellebex
                 po_win.iMarginsLeft = 20;
                 po_win.iMarginsRight = 15;
                 //
-                dtDo.Value = DateTime.Now;
                 //
                 StringBuilder sbSelect = new StringBuilder("SELECT datum_promjene,broj_ulaza,broj_ulaza_org,sifra_partnera,naziv_partnera,");
                 sbSelect.Append("tip_obracuna_auto,period_text,datum_next_auto,vri_maloprodaje,sifra_operatera,opis_operatera,status ");
