@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")/.."
 ROOT=$PWD
-PKGS="mono-devel xvfb postgresql cups printer-driver-cups-pdf poppler-utils"
+PKGS="mono-devel xvfb postgresql cups printer-driver-cups-pdf poppler-utils fonts-dejavu-core fonts-dejavu-extra"
 if ! dpkg -s $PKGS >/dev/null 2>&1; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $PKGS >/dev/null
@@ -16,14 +16,15 @@ done
 
 if [ -x db/load.sh ]; then db/load.sh "$@"; fi
 
-# Registry (Mono keeps HKCU under ~/.mono/registry/CurrentUser, key names in lower case)
+# Registry (Mono keeps HKCU under ~/.mono/registry/CurrentUser, key names in lower case);
+# values already there are kept
 reg() {
     local d="$HOME/.mono/registry/CurrentUser/$1"; shift
+    [ -f "$d/values.xml" ] && return
     mkdir -p "$d"
     { echo "<values>"; while [ $# -gt 0 ]; do
         echo "<value name=\"$1\" type=\"$2\">$3</value>"; shift 3; done; echo "</values>"; } > "$d/values.xml"
 }
-[ -f "$HOME/.mono/registry/CurrentUser/software/ri.pos_mat/xprog/params/values.xml" ] ||
 reg "software/ri.pos_mat/xprog/params" user string mat password string mat database string mat \
     host string localhost szZatvNaruk string DA
 reg "software/pc-shift_dg/xprog/params" user string blg password string blg database string blg \
@@ -46,7 +47,8 @@ if [ -d stubs/SqlServer ] && ! listening 1433; then
     for i in $(seq 50); do listening 1433 && break; sleep 0.2; done
 fi
 if [ -d stubs/GwServer ] && ! listening 7777; then
-    touch work/cards.txt work/reader.txt
+    [ -f work/cards.txt ] || cp stubs/GwServer/cards.txt work/cards.txt
+    touch work/reader.txt
     nohup dotnet stubs/GwServer/bin/Release/net10.0/GwServer.dll 7777 work/cards.txt work/reader.txt >work/gwserver.log 2>&1 &
     for i in $(seq 50); do listening 7777 && break; sleep 0.2; done
 fi
