@@ -74,7 +74,7 @@ namespace Wellebex
                 bpar.szDatabaseBlg = (String)reg1.GetValue("database", "");
                 bpar.szHostBlg = (String)reg1.GetValue("host", "");
 
-                bpar.SocketIpBlg = (string)reg1.GetValue("SocketIp", "localhost");
+                bpar.SocketIpBlg = (string)reg1.GetValue("SocketIp", "127.0.0.1");
                 bpar.SocketPortBlg = (string)reg1.GetValue("SocketPort", "");
 
                 // Timeout and beep length are stored as text. Missing or non-numeric values fall
@@ -189,6 +189,15 @@ namespace Wellebex
             // found.
             utt.GetConStringMatBlg();
 
+            szError = string.Empty;
+            // A negative result means one of the two databases could not be opened, and szError
+            // holds the reason.
+            if (utt.DbCheckOpenMatBlg(out szError) < 0)
+            {
+                MessageBox.Show(szError);
+                Environment.Exit(0);
+            }
+
             string sWorkYear;
             // The work year is read for this till number. An empty result ends the program.
             uttr.GetWorkYear(bpar.sMkd, out sWorkYear);
@@ -222,15 +231,6 @@ namespace Wellebex
             uttr.GetParamsBlg(bpar.sMkd); //OVDJE SE OPTIONO PROVJERAVA ICA, FISKALNA OSOBA...
 
             uttr.GetPrinterName();
-
-            szError = string.Empty;
-            // A negative result means one of the two databases could not be opened, and szError
-            // holds the reason.
-            if (utt.DbCheckOpenMatBlg(out szError) < 0)
-            {
-                MessageBox.Show(szError);
-                Environment.Exit(0);
-            }
 
             // Form ids 200 and 160 end the program with their own messages.
             if (tprns.iFormId == 200)
