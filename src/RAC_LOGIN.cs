@@ -189,7 +189,7 @@ namespace Wellebex
 		{
 
 			Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(
-				"SOFTWARE\\ELNOTRA_DG\\xprog\\Params");
+				"SOFTWARE\\PC-SHIFT_DG\\xprog\\Params");
 			// A missing key or missing "Blagajna" value ends the program, since no operator can be
 			// looked up without a register number.
 			if(rk!=null && rk.GetValue("Blagajna")!=null)

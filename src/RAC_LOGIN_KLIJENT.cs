@@ -258,6 +258,7 @@ namespace Wellebex
                 string szXml1 = ParseMSRdata(szXml);
                 string idr = szXml1.Substring(id_pocetak, id_duljina);
                 TB_KLIJENT.Text = idr;
+                sOdgovor = String.Empty;
             }
             else
             {

@@ -140,7 +140,7 @@ namespace Wellebex
 
 
             // save preference
-            Microsoft.Win32.RegistryKey digaKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\PELRAVAN\xprog\Params");
+            Microsoft.Win32.RegistryKey digaKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\ELNOTRA_DG\xprog\Params");
 
             // CreateSubKey opens the key if it exists and creates it otherwise.
             if (digaKey != null)

@@ -174,8 +174,8 @@ namespace Wellebex
                         nRow["id_klienta"] = bpar.sIdKlijent;
                         nRow["mt_partnera"] = bpar.sMtKlijent;
                         nRow["maticni_id_klienta"] = bpar.sMatId;
-                        nRow["klient_ime"] = bpar.sPrezimKlijent;
-                        nRow["klient_prezime"] = bpar.sImeKlijent;
+                        nRow["klient_ime"] = bpar.sImeKlijent;
+                        nRow["klient_prezime"] = bpar.sPrezimKlijent;
                         nRow["klient_tip_p"] = bpar.sTipKlijent;
                         nRow["dnevnik"] = "0";
                         nRow["oib_certifikata"] = bpar.sFiskOib;

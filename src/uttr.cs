@@ -1053,9 +1053,9 @@ namespace Wellebex
 			// The out value is never changed, so it is always 0.
 			iExist = 0;
 
-			// Column 11 must exist and hold a non-null value in every row, otherwise ToString
-			// throws.
-			for (int i = 0; i < dataGrid.Rows.Count; i++)
+			// Only a grid with a column 11 (the package flag) is marked; that column must hold a
+			// non-null value in every row, otherwise ToString throws.
+			for (int i = 0; dataGrid.ColumnCount > 11 && i < dataGrid.Rows.Count; i++)
 			{
 				// A row whose column 11 is 'DA' gets the package icon in column 0, and other rows
 				// keep their current image.

@@ -1,0 +1,63 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Wellebex.Tests
+{
+    public class ZeTests
+    {
+        static string Row(string sCnstr, string sSql, params object[] aPar)
+        {
+            return string.Join(" ", Till.Sql(sCnstr, sSql, aPar).Rows[0].ItemArray);
+        }
+
+        static string Counts()
+        {
+            string sSql = "SELECT (SELECT COUNT(*) FROM stavke_dokumenata), (SELECT COUNT(*) FROM glava_arhivskih_racuna), "
+                + "(SELECT COUNT(*) FROM iz_placanja_arhiva), (SELECT COUNT(*) FROM glava_dokumenta)";
+            return Row(bpar.sCnstrBlg, sSql + ", (SELECT COUNT(*) FROM dnevni_racuni), (SELECT COUNT(*) FROM glava_dnevnih_racuna), "
+                + "(SELECT COUNT(*) FROM iz_placanja)") + " / " + Row(bpar.sCnstrMat, sSql);
+        }
+
+        [Fact]
+        public void ZakljucakArchivesTheSalesInBlgAndMatAndASecondOneChangesNothing()
+        {
+            TestEnv.Init();
+            TestEnv.RunUi(() =>
+            {
+                using (Till t = new Till())
+                {
+                    Till.Choose(t);
+                    t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "101", "Kava"));
+                    string sArh = t.Save()[0];
+                    t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "200", "200"));
+                    t.Save();
+                    string sBrUl = Row(bpar.sCnstrBlg, "SELECT broj_ulaza FROM dnevni_racuni WHERE broj_racuna = @p0", sArh);
+                    string sDnevne = "SELECT (SELECT COUNT(*) FROM dnevni_racuni WHERE broj_ulaza = @p0), (SELECT COUNT(*) FROM glava_dnevnih_racuna WHERE br_ulaz = @p0), "
+                        + "(SELECT COUNT(*) FROM iz_placanja WHERE br_ulaz = @p0), (SELECT SUM(iznos) FROM iz_placanja WHERE br_ulaz = @p0)";
+                    string sPrije = Row(bpar.sCnstrBlg, sDnevne, sBrUl);
+
+                    t.M.Answer = DialogResult.Yes;
+                    t.Click("BTN_ZAKLJUCAK");
+                    Assert.Equal("Zaključak je uspješno završen.", t.M.Texts.Last());
+                    Assert.Equal("0 0 0 ", Row(bpar.sCnstrBlg, sDnevne, sBrUl));
+                    // Items with today's journal number, headers, payments, and the ZAK document with the payment total.
+                    string sArhiva = "SELECT (SELECT COUNT(*) FROM stavke_dokumenata WHERE broj_ulaza = @p0 AND dnevnik_knjizenja = @p1), "
+                        + "(SELECT COUNT(*) FROM glava_arhivskih_racuna WHERE br_ulaz = @p0), (SELECT COUNT(*) FROM iz_placanja_arhiva WHERE br_ulaz = @p0), "
+                        + "(SELECT SUM(vri_maloprodaje) FROM glava_dokumenta WHERE broj_ulaza = @p0)";
+                    int iDnevnik = int.Parse(DateTime.Today.ToString("yyyyMMdd"));
+                    Assert.Equal(sPrije, Row(bpar.sCnstrBlg, sArhiva, sBrUl, iDnevnik));
+                    Assert.Equal(sPrije, Row(bpar.sCnstrMat, sArhiva, sBrUl, iDnevnik));
+                    Assert.Equal("M 1", Row(bpar.sCnstrBlg, "SELECT sifra_mjesta_troska, status_knjizenja FROM glava_dokumenta WHERE broj_ulaza = @p0", sBrUl));
+
+                    string sStanje = Counts();
+                    t.Click("BTN_ZAKLJUCAK");
+                    Assert.Equal("Zaključak nije uspio.", t.M.Texts.Last());
+                    Assert.Equal(sStanje, Counts());
+                }
+            });
+        }
+    }
+}
