@@ -30,7 +30,7 @@ namespace Wellebex.Tests
         [Fact]
         public void MainReadsRegisterParamsFromDbConfig()
         {
-            bpar.sWorkYear = bpar.sFiskOib = bpar.sOznakaP = bpar.sRedJedan = bpar.sPrintName = "";
+            bpar.sRedJedan = bpar.sPrintName = "";
             string s;
             uttr.GetWorkYear("1", out s); Assert.Equal(System.DateTime.Now.Year.ToString(), s);
             uttr.GetFisOib("1", out s); Assert.NotEqual("", s);
