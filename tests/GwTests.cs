@@ -159,20 +159,15 @@ namespace Wellebex.Tests
 
         static DataTable Blg(string sSql)
         {
-            bpar.sCnstr = bpar.sCnstrBlg;
-            SqlHelper sh = new SqlHelper();
-            sh.OpenConnection();
-            DataTable dt = sh.ExecuteDataTable(sSql, CommandType.Text, new SqlParameter("@k", "S1"));
-            sh.CloseConnection();
-            return dt;
+            return TestEnv.Sql(bpar.sCnstrBlg, sSql, "S1");
         }
 
         /// <summary>Removes what closing S1 at till 1 writes into BLG.</summary>
         static void BlgClean()
         {
-            Blg("DELETE FROM dbo.dnevni_racuni WHERE sifra_blagajne = '1' AND broj_racuna = @k");
-            Blg("DELETE FROM dbo.iz_placanja WHERE sifra_blagajne = '1' AND broj_racuna = @k");
-            Blg("DELETE FROM dbo.glava_dnevnih_racuna WHERE sifra_blagajne = '1' AND arhivski_racun = @k");
+            Blg("DELETE FROM dbo.dnevni_racuni WHERE sifra_blagajne = '1' AND broj_racuna = @p0");
+            Blg("DELETE FROM dbo.iz_placanja WHERE sifra_blagajne = '1' AND broj_racuna = @p0");
+            Blg("DELETE FROM dbo.glava_dnevnih_racuna WHERE sifra_blagajne = '1' AND arhivski_racun = @p0");
         }
 
         [Fact]
@@ -209,11 +204,11 @@ namespace Wellebex.Tests
                     Assert.True(frm.IsDisposed);
                 });
                 Assert.Equal("TRUE S1", File.ReadAllText(sPti).Trim());
-                DataTable dt = Blg("SELECT broj_ulaza, kolicina, prodajna, stol FROM dbo.dnevni_racuni WHERE sifra_blagajne = '1' AND broj_racuna = @k");
+                DataTable dt = Blg("SELECT broj_ulaza, kolicina, prodajna, stol FROM dbo.dnevni_racuni WHERE sifra_blagajne = '1' AND broj_racuna = @p0");
                 Assert.Equal("C|-1,00|100,00|S1", string.Join("|", dt.Rows[0].ItemArray));
-                dt = Blg("SELECT iznos FROM dbo.iz_placanja WHERE sifra_blagajne = '1' AND broj_racuna = @k AND br_ulaz = 'C' ORDER BY id");
+                dt = Blg("SELECT iznos FROM dbo.iz_placanja WHERE sifra_blagajne = '1' AND broj_racuna = @p0 AND br_ulaz = 'C' ORDER BY id");
                 Assert.Equal(new object[] { -12.00m, -88.00m }, new[] { dt.Rows[0][0], dt.Rows[1][0] });
-                dt = Blg("SELECT iznos_racuna, sif_vreste FROM dbo.glava_dnevnih_racuna WHERE sifra_blagajne = '1' AND arhivski_racun = @k");
+                dt = Blg("SELECT iznos_racuna, sif_vreste FROM dbo.glava_dnevnih_racuna WHERE sifra_blagajne = '1' AND arhivski_racun = @p0");
                 Assert.Equal("-100,00|NAR", string.Join("|", dt.Rows[0].ItemArray));
             }
             finally { BlgClean(); }
@@ -223,7 +218,7 @@ namespace Wellebex.Tests
         public void NarukvicaCloseRefusedWhileTillHoldsOpenLines()
         {
             TestEnv.Init();
-            Blg("INSERT INTO dbo.dnevni_racuni (sifra_blagajne, broj_racuna, stol, sifra_robe, roba, kolicina, prodajna) VALUES ('1', @k, @k, '101', 'Kava', 1, 2.00)");
+            Blg("INSERT INTO dbo.dnevni_racuni (sifra_blagajne, broj_racuna, stol, sifra_robe, roba, kolicina, prodajna) VALUES ('1', @p0, @p0, '101', 'Kava', 1, 2.00)");
             try
             {
                 Narukvica("DA", frm =>
@@ -236,8 +231,8 @@ namespace Wellebex.Tests
                     }
                     Assert.False(frm.IsDisposed);
                 });
-                Assert.Equal(0, Blg("SELECT id FROM dbo.dnevni_racuni WHERE broj_racuna = @k AND broj_ulaza = 'C'").Rows.Count);
-                Assert.Equal(0, Blg("SELECT id FROM dbo.iz_placanja WHERE broj_racuna = @k").Rows.Count);
+                Assert.Equal(0, Blg("SELECT id FROM dbo.dnevni_racuni WHERE broj_racuna = @p0 AND broj_ulaza = 'C'").Rows.Count);
+                Assert.Equal(0, Blg("SELECT id FROM dbo.iz_placanja WHERE broj_racuna = @p0").Rows.Count);
             }
             finally { BlgClean(); }
         }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -45,6 +47,17 @@ namespace Wellebex.Tests
             t.Start();
             t.Join();
             if (err != null) throw new Exception("UI: " + err.Message, err);
+        }
+
+        /// <summary>Runs parameterised SQL (@p0, @p1, ...) on the given database through SqlHelper.</summary>
+        public static DataTable Sql(string sCnstr, string sSql, params object[] aPar)
+        {
+            bpar.sCnstr = sCnstr;
+            SqlHelper sh = new SqlHelper();
+            sh.OpenConnection();
+            DataTable dt = sh.ExecuteDataTable(sSql, CommandType.Text, aPar.Select((o, i) => new SqlParameter("@p" + i, o)).ToArray());
+            sh.CloseConnection();
+            return dt;
         }
 
         public static T Find<T>(Control c, string sName) where T : Control

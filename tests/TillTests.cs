@@ -90,16 +90,6 @@ namespace Wellebex.Tests
             t.Click("BTN_NP", Pick("DG_NP", "GOT"));
         }
 
-        public static DataTable Sql(string sCnstr, string sSql, params object[] aPar)
-        {
-            bpar.sCnstr = sCnstr;
-            SqlHelper sh = new SqlHelper();
-            sh.OpenConnection();
-            DataTable dt = sh.ExecuteDataTable(sSql, CommandType.Text, aPar.Select((o, i) => new SqlParameter("@p" + i, o)).ToArray());
-            sh.CloseConnection();
-            return dt;
-        }
-
         public void Dispose()
         {
             if (!F.IsDisposed) Click("BTN_IZLAZ");
@@ -141,12 +131,12 @@ namespace Wellebex.Tests
                     Assert.Equal("", t.Text("TB_IZNOS"));
                 }
 
-                DataTable dt = Till.Sql(bpar.sCnstrBlg, "SELECT sifra_robe, dnevni FROM dnevni_racuni WHERE broj_racuna = @p0 ORDER BY sifra_robe", aBr[0]);
+                DataTable dt = TestEnv.Sql(bpar.sCnstrBlg, "SELECT sifra_robe, dnevni FROM dnevni_racuni WHERE broj_racuna = @p0 ORDER BY sifra_robe", aBr[0]);
                 Assert.Equal("102 103 200 300", string.Join(" ", dt.Rows.Cast<DataRow>().Select(r => r["sifra_robe"])));
                 Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.Equal(aBr[1], r["dnevni"]));
-                dt = Till.Sql(bpar.sCnstrBlg, "SELECT dnevni_racun, total, klient_ime, klient_prezime FROM glava_dnevnih_racuna WHERE arhivski_racun = @p0", aBr[0]);
+                dt = TestEnv.Sql(bpar.sCnstrBlg, "SELECT dnevni_racun, total, klient_ime, klient_prezime FROM glava_dnevnih_racuna WHERE arhivski_racun = @p0", aBr[0]);
                 Assert.Equal(aBr[1] + " 30,00 Ana Kovač", string.Join(" ", dt.Rows[0].ItemArray));
-                dt = Till.Sql(bpar.sCnstrBlg, "SELECT dnevni, iznos FROM iz_placanja WHERE broj_racuna = @p0", aBr[0]);
+                dt = TestEnv.Sql(bpar.sCnstrBlg, "SELECT dnevni, iznos FROM iz_placanja WHERE broj_racuna = @p0", aBr[0]);
                 Assert.Equal(aBr[1] + " 30,00", string.Join(" ", dt.Rows[0].ItemArray));
 
                 using (Till t = new Till())
@@ -166,11 +156,11 @@ namespace Wellebex.Tests
                 {
                     Till.Choose(t);
                     t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "101", "Kava"));
-                    object oBroj = Till.Sql(bpar.sCnstrBlg, "SELECT COUNT(*) FROM dnevni_racuni").Rows[0][0];
+                    object oBroj = TestEnv.Sql(bpar.sCnstrBlg, "SELECT COUNT(*) FROM dnevni_racuni").Rows[0][0];
                     bpar.sIdKlijent = "999";
                     try { t.Click("BTN_NAPLATA"); } finally { bpar.sIdKlijent = ""; }
                     Assert.Equal("Klijent 999 ne postoji.", t.M.Texts.Last());
-                    Assert.Equal(oBroj, Till.Sql(bpar.sCnstrBlg, "SELECT COUNT(*) FROM dnevni_racuni").Rows[0][0]);
+                    Assert.Equal(oBroj, TestEnv.Sql(bpar.sCnstrBlg, "SELECT COUNT(*) FROM dnevni_racuni").Rows[0][0]);
                     Assert.Equal("2,00", t.Text("TB_IZNOS"));
                 }
             });

@@ -10,7 +10,7 @@ namespace Wellebex.Tests
     {
         static string Row(string sCnstr, string sSql, params object[] aPar)
         {
-            return string.Join(" ", Till.Sql(sCnstr, sSql, aPar).Rows[0].ItemArray);
+            return string.Join(" ", TestEnv.Sql(sCnstr, sSql, aPar).Rows[0].ItemArray);
         }
 
         static string Counts()
