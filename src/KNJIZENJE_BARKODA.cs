@@ -14,6 +14,7 @@ namespace Wellebex
         #region VARIABLE
 
         private DataTable dtStavke = new DataTable();
+        private bool bProknjizeno = false;
 
         #endregion VARIABLE
 
@@ -91,6 +92,7 @@ namespace Wellebex
             utt.TrcLog("Knjiženje barkoda: " + tprns.szMkd + "/" + tprns.szRacStol, sbKodovi.ToString());
             lblMsg.Text = "PROKNJIŽENO BARKODOVA: " + iKom.ToString();
             btnKnjizi.Enabled = false;
+            bProknjizeno = true;
         }
 
         private void ShowMsg(string mesg)
@@ -105,9 +107,13 @@ namespace Wellebex
 
         private void btnIzlaz_Click(object sender, EventArgs e)
         {
-            utt.CreateInfoPtiFile("FALSE", "Form exit by operater");
+            // After a booking its TRUE line stays the only result.
+            if (!bProknjizeno)
+            {
+                utt.CreateInfoPtiFile("FALSE", "Form exit by operater");
+            }
             utt.TrcLog("KNJIZENJE_BARKODA:", "Form exit by operater");
-            Environment.Exit(0);
+            Close();
         }
 
         #endregion IZLAZ

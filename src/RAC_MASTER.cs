@@ -119,6 +119,10 @@ namespace Wellebex
             DG_STAVKE.Rows.Clear();
             TB_IZNOS.Text = string.Empty;
             bpar.sIznos = string.Empty;
+            // The next receipt starts without a client.
+            bpar.sIdKlijent = bpar.sImeKlijent = bpar.sPrezimKlijent = bpar.sTipKlijent = string.Empty;
+            bpar.sMtKlijent = bpar.sPartKlijent = bpar.sOibKlijent = bpar.sMatId = string.Empty;
+            TB_KLIJENT.Text = string.Empty;
         }
 
         private void BTN_NAPLATA_Click(object sender, EventArgs e)

@@ -120,13 +120,14 @@ namespace Wellebex.Tests
                         Assert.Equal(3, TestEnv.Find<DataGridView>(f, "dgStavke").Rows.Count);
                         TestEnv.Call(f, "btnKnjizi_Click", f, EventArgs.Empty);
                         sShown = TestEnv.Find<TextBox>(f, "txtMsg").Text;
-                        f.Close();
+                        TestEnv.Call(f, "btnIzlaz_Click", f, EventArgs.Empty);
                     }
                 });
                 Assert.Equal("", m.All);
 
                 Assert.Equal((iStart + 3).ToString(), Counter());
-                Assert.Equal("TRUE " + string.Join("|", aKod), File.ReadAllLines(sPti).Last());
+                // leaving after the booking adds no FALSE line
+                Assert.Equal(new[] { "TRUE " + string.Join("|", aKod) }, File.ReadAllLines(sPti));
                 foreach (string sKod in aKod)
                 {
                     Assert.Contains(sKod, sShown);

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 namespace Wellebex.Tests
@@ -41,6 +43,23 @@ namespace Wellebex.Tests
             Assert.False(Run(out sMsg, "Wellebex.exe", "0001N", "1|S1|GOT|0|x"));
             Assert.StartsWith("Error za otvaranje forme narukvice moramo imati min 6 podataka", sMsg);
             Assert.False(Run(out sMsg, "Wellebex.exe"));
+        }
+
+        /// <summary>In the working folder tools/setup.sh prepares, the start's clean-up finds an earlier run's PTI file.</summary>
+        [Fact]
+        public void CheckAndDeletePtiFilesRemovesEarlierResults()
+        {
+            string sOldDir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../work");
+            try
+            {
+                string sMsg;
+                tprns.str5 = "0001X";
+                utt.CreateInfoPtiFile("FALSE", "earlier run");
+                Assert.True(utt.CheckAndDeletePtiFiles(out sMsg), sMsg);
+                Assert.False(File.Exists(@"C:\1XSERVIS\PTI-0001X.PTI"));
+            }
+            finally { Environment.CurrentDirectory = sOldDir; }
         }
     }
 }

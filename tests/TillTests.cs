@@ -105,7 +105,7 @@ namespace Wellebex.Tests
             TestEnv.Init();
             TestEnv.RunUi(() =>
             {
-                string[] aBr;
+                string[] aBr, aBr2;
                 string sKartica = null;
                 Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\ELNOTRA_DG\xprog\Params").SetValue("sRacVdSifra", "");
                 using (Till t = new Till())
@@ -129,6 +129,10 @@ namespace Wellebex.Tests
                     Assert.Equal("30,00", t.Text("TB_IZNOS"));
                     aBr = t.Save();
                     Assert.Equal("", t.Text("TB_IZNOS"));
+                    // The next receipt, with no new client login, is saved without the client.
+                    Assert.Equal("", t.Text("TB_KLIJENT"));
+                    t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "101", "Kava"));
+                    aBr2 = t.Save();
                 }
 
                 DataTable dt = TestEnv.Sql(bpar.sCnstrBlg, "SELECT sifra_robe, dnevni FROM dnevni_racuni WHERE broj_racuna = @p0 ORDER BY sifra_robe", aBr[0]);
@@ -136,6 +140,8 @@ namespace Wellebex.Tests
                 Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.Equal(aBr[1], r["dnevni"]));
                 dt = TestEnv.Sql(bpar.sCnstrBlg, "SELECT dnevni_racun, total, klient_ime, klient_prezime FROM glava_dnevnih_racuna WHERE arhivski_racun = @p0", aBr[0]);
                 Assert.Equal(aBr[1] + " 30,00 Ana Kovač", string.Join(" ", dt.Rows[0].ItemArray));
+                dt = TestEnv.Sql(bpar.sCnstrBlg, "SELECT id_klienta, klient_ime, klient_prezime FROM glava_dnevnih_racuna WHERE arhivski_racun = @p0", aBr2[0]);
+                Assert.All(dt.Rows[0].ItemArray, o => Assert.Equal("", o.ToString().Trim()));
                 dt = TestEnv.Sql(bpar.sCnstrBlg, "SELECT dnevni, iznos FROM iz_placanja WHERE broj_racuna = @p0", aBr[0]);
                 Assert.Equal(aBr[1] + " 30,00", string.Join(" ", dt.Rows[0].ItemArray));
 

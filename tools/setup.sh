@@ -34,7 +34,9 @@ reg "software/pc-shift_dg/xprog/reader klijenti" iBegin int 0 iByteEnd int 0 iBy
     iLength int 0 iPort int 0 bPort int 0
 
 # Working folder: the program's Windows paths are literal file and folder names here
-mkdir -p work/'C:\1XSERVIS' work/'C:\1XSERVIS\FAKTURIRANJE'
+# ('C:\1XSERVIS' is a link to work/ itself, so that listing it finds the files named 'C:\1XSERVIS\...')
+mkdir -p work/'C:\1XSERVIS\FAKTURIRANJE'
+[ -L work/'C:\1XSERVIS' ] || { rm -rf work/'C:\1XSERVIS'; ln -s . work/'C:\1XSERVIS'; }
 cp tools/logo_net.jpg work/'C:\1XSERVIS\FAKTURIRANJE\logo\logo_net.jpg'
 for k in OnScrKbd BOnScrKbd; do
     mcs -nologo -target:winexe -r:System.Windows.Forms.dll -out:work/$k.exe stubs/OnScrKbd/OnScrKbd.cs
