@@ -97,10 +97,7 @@ namespace Wellebex.Tests
             });
             Assert.True(bSaved, sMsg);
 
-            // the working folder tools/setup.sh prepares (the runner starts in the test's bin folder)
-            string sOldDir = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../work");
-            try
+            TestEnv.InWork(() =>
             {
                 int iStart = int.Parse(Counter());
                 string[] aKod = Enumerable.Range(iStart + 1, 3).Select(i => uttean.Ean7ToEan8(i.ToString())).ToArray();
@@ -138,8 +135,7 @@ namespace Wellebex.Tests
                     Assert.Contains(sKod, sText);
                     Assert.Contains("Čuvati kartu do izlaza!", sText);
                 }
-            }
-            finally { Environment.CurrentDirectory = sOldDir; }
+            });
         }
     }
 }

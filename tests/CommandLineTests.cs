@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using Xunit;
 
@@ -49,17 +48,14 @@ namespace Wellebex.Tests
         [Fact]
         public void CheckAndDeletePtiFilesRemovesEarlierResults()
         {
-            string sOldDir = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../work");
-            try
+            TestEnv.InWork(() =>
             {
                 string sMsg;
                 tprns.str5 = "0001X";
                 utt.CreateInfoPtiFile("FALSE", "earlier run");
                 Assert.True(utt.CheckAndDeletePtiFiles(out sMsg), sMsg);
                 Assert.False(File.Exists(@"C:\1XSERVIS\PTI-0001X.PTI"));
-            }
-            finally { Environment.CurrentDirectory = sOldDir; }
+            });
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -36,6 +37,15 @@ namespace Wellebex.Tests
             uttr.GetFisOznaka(bpar.sMkd, out s); bpar.sOznakaP = s;
             uttr.GetParamsBlg(bpar.sMkd);
             uttr.GetPrinterName();
+        }
+
+        /// <summary>Runs the action in the working folder tools/setup.sh prepares (the runner starts in the test's bin folder).</summary>
+        public static void InWork(Action a)
+        {
+            string sOldDir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../work");
+            try { a(); }
+            finally { Environment.CurrentDirectory = sOldDir; }
         }
 
         /// <summary>Runs the action on an STA thread, as the program's UI runs, and rethrows its failure.</summary>
