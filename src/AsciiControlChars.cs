@@ -36,7 +36,7 @@ public static class AsciiControlChars
 	/// <summary>
 	/// Vertical tab character escape.
 	/// </summary>
-	public const char VerticalTab = (char) 0x11;
+	public const char VerticalTab = (char) 0x0B;
 
 	/// <summary>
 	/// Carriage return ('\r') character escape.

@@ -100,8 +100,8 @@ namespace Wellebex
             {
                 Xmxml.sMid = "";
                 utt.PXml(data2, "<errorcode>", "</errorcode>", "", "", 0);
-                // Only error code "0" updates the status label; any other code leaves the label
-                // empty and the cancel button in its prior state.
+                // Error code "0" carries the status; any other code is shown with the server's
+                // reply, and the cancel button is hidden.
                 switch (Xmxml.sMid.Trim())
                 {
                     case "0":
@@ -120,6 +120,11 @@ namespace Wellebex
                                 btnClearBarcod.Hide();
                                 break;
                         }
+                        break;
+                    default:
+                        lblMsg.Text = "GW GREŠKA: " + Xmxml.sMid.Trim();
+                        btnClearBarcod.Hide();
+                        ShowMsg(data2);
                         break;
                 }
             }
@@ -165,9 +170,8 @@ namespace Wellebex
                 return false;
             }
             BigInteger result = 0;
-            // BigInteger parsing accepts a leading sign or surrounding spaces, so "-123456" passes
-            // as seven characters.
-            if (!BigInteger.TryParse(txtBarCod.Text.Trim(), out result))
+            // NumberStyles.None accepts digits only, no sign or spaces.
+            if (!BigInteger.TryParse(txtBarCod.Text.Trim(), System.Globalization.NumberStyles.None, null, out result))
             {
                 MessageBox.Show("Barkod mora biti sastavljen od brojki ?");
                 return false;
@@ -187,10 +191,15 @@ namespace Wellebex
             ShowMsg("PROVJERA BARKODA");
         }
 
+        private void txtBarCod_TextChanged(object sender, EventArgs e)
+        {
+            // Cancelling is offered only for the barcode that was checked as active, so editing
+            // the field hides it until the new text is checked.
+            btnClearBarcod.Hide();
+        }
+
         private void btnClearBarcod_Click(object sender, EventArgs e)
         {
-            // Cancelling re-validates the current text, which may differ from the barcode that was
-            // checked as active.
             if (CheckEanUpc())
             {
                 utt.TrcLog("Clear Barcode: " + txtBarCod.Text, "Operater: " + sOperater);
@@ -332,6 +341,7 @@ namespace Wellebex
             this.txtBarCod.Name = "txtBarCod";
             this.txtBarCod.Size = new System.Drawing.Size(124, 26);
             this.txtBarCod.TabIndex = 0;
+            this.txtBarCod.TextChanged += new System.EventHandler(this.txtBarCod_TextChanged);
             // 
             // btnProvBarcod
             // 

@@ -247,6 +247,7 @@ namespace Wellebex
             //
             Cursor.Current = Cursors.Default;
             po_win.ShowDialog();
+            po_win.Dispose();
         }
         #endregion Methods
 

@@ -44,7 +44,8 @@ namespace Wellebex
 
         /// <summary>
         /// Returns early, leaving sRet holding the error text and writing no file, when the output
-        /// folder cannot be created or the logo file is missing.
+        /// folder cannot be created, the logo file is missing or the file exists and bOverWrite is
+        /// false.
         /// </summary>
         public void PrintEanInPdf(string FileName, string sEan8, bool bOverWrite, bool bFileOnly, out string sRet)
         {
@@ -75,6 +76,12 @@ namespace Wellebex
                 return;
             }
 
+            if (!bOverWrite && System.IO.File.Exists(FileName))
+            {
+                sRet = "Error pdf file već postoji: " + FileName;
+                return;
+            }
+
             // Units are inches, so every coordinate below is in inches measured from the
             // bottom-left corner of a Letter page.
             Document = new PdfDocument(PaperType.Letter, false, UnitOfMeasure.Inch, FileName);
@@ -98,6 +105,7 @@ namespace Wellebex
                 System.Diagnostics.Process P = new Process();
                 P.StartInfo = Info;
                 P.Start();
+                P.Dispose();
             }
         }
 

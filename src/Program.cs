@@ -454,9 +454,12 @@ namespace Wellebex
             int iRet = 0;
             try
             {
-                // A new SqlConnection is created on every call, so it starts closed. The result is
-                // 1 after a successful Open and 0 when Open throws.
-                connection = new SqlConnection(connectionString);
+                // A connection is created only when the helper holds none. The result is 1 after a
+                // successful Open, -1 when the held connection is already open, 0 when Open throws.
+                if (connection == null)
+                {
+                    connection = new SqlConnection(connectionString);
+                }
                 if (connection.State != ConnectionState.Open)
                 {
                     connection.Open();
@@ -480,7 +483,12 @@ namespace Wellebex
         {
             try
             {
-                connection = new SqlConnection(connectionString);
+                // A connection the helper already holds is not replaced, so an open one is
+                // reported instead of being left open.
+                if (connection == null)
+                {
+                    connection = new SqlConnection(connectionString);
+                }
                 if (connection.State != ConnectionState.Open)
                 {
                     connection.Open();

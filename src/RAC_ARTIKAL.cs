@@ -39,8 +39,8 @@ namespace Wellebex
             if (DG_ARTIKLI.DataSource != null)
             {
                 int rows;
-                // Doubling single quotes keeps the typed text inside the RowFilter string literal.
-                string b = TB_SEARCH.Text.Replace("'", "''").Replace("[", "''");
+                // The typed text is matched literally inside the RowFilter string literal.
+                string b = RAC_NP.EscapeLikeValue(TB_SEARCH.Text);
                 (DG_ARTIKLI.DataSource as DataTable).DefaultView.RowFilter = string.Format("plu LIKE '%{0}%' OR roba LIKE '%{0}%'", b);
 
                 // Every rebind, filter or sort rebuilds the displayed rows, so CheckPackage is run
@@ -135,6 +135,8 @@ namespace Wellebex
 
             int rows;
             rows = uttr.CheckPackage(DG_ARTIKLI, out rows, 0);
+            // The new table keeps the search that stays in the box.
+            TB_SEARCH_TextChanged(sender, e);
 
             TB_SEARCH.Select();
         }

@@ -235,7 +235,8 @@ namespace Wellebex
             
             if (!bEnd)
             {
-                end_index = sOdgovor.IndexOf(end_element);
+                // ETX is looked for after STX, so a stray ETX before the frame is skipped.
+                end_index = sOdgovor.IndexOf(end_element, start_index + 1);
                 if (end_index >= 0)
                     bEnd = true;
             }
@@ -256,7 +257,8 @@ namespace Wellebex
 
 
                 string szXml1 = ParseMSRdata(szXml);
-                string idr = szXml1.Substring(id_pocetak, id_duljina);
+                // A frame too short to hold the ID gives an empty code, which OK reports as not found.
+                string idr = szXml1.Length < id_pocetak + id_duljina ? "" : szXml1.Substring(id_pocetak, id_duljina);
                 TB_KLIJENT.Text = idr;
                 sOdgovor = String.Empty;
             }

@@ -55,7 +55,7 @@ namespace Wellebex
         /// Makes user text literal inside a DataView LIKE pattern. A quote is doubled, and [, ], *
         /// and % are wrapped in brackets. Example: "a%b'" becomes "a[%]b''".
         /// </summary>
-        private static string EscapeLikeValue(string value)
+        internal static string EscapeLikeValue(string value)
         {
             StringBuilder sb = new StringBuilder();
             foreach (char ch in value)

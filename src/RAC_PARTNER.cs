@@ -36,7 +36,7 @@ namespace Wellebex
             {
                return;
             }
-			(DG_PARTNER.DataSource as DataTable).DefaultView.RowFilter = string.Format("sifra_partnera LIKE '%{0}%' OR naziv_partnera LIKE '%{0}%'", TB_SEARCH.Text.Replace("'", "''").Replace("[", "''"));
+			(DG_PARTNER.DataSource as DataTable).DefaultView.RowFilter = string.Format("sifra_partnera LIKE '%{0}%' OR naziv_partnera LIKE '%{0}%'", RAC_NP.EscapeLikeValue(TB_SEARCH.Text));
 		}
 
 		private void BTN_KEYBOARD_Click(object sender, System.EventArgs e)

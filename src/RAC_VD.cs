@@ -85,7 +85,7 @@ namespace Wellebex
             // skipped until a table is set.
             if (DG_VD.DataSource == null)
                 return;
-            (DG_VD.DataSource as DataTable).DefaultView.RowFilter = string.Format("sifra LIKE '%{0}%' OR opis LIKE '%{0}%'", TB_SEARCH.Text.Replace("'", "''").Replace("[", "''"));
+            (DG_VD.DataSource as DataTable).DefaultView.RowFilter = string.Format("sifra LIKE '%{0}%' OR opis LIKE '%{0}%'", RAC_NP.EscapeLikeValue(TB_SEARCH.Text));
         }
 
         private void BTN_KEYBOARD_Click(object sender, EventArgs e)

@@ -323,6 +323,11 @@ namespace Wellebex
                 insertsql.Append(dr["vrste_popusta"].ToString().Trim().Replace("'", "''") + "') ");
 
                 if (_sh.ExecuteNonQuery(insertsql.ToString(), CommandType.Text) == 0) { return false; }
+
+                // The row's id is the identity this insert got, not the one predicted above.
+                obj = _sh.ExecuteScalar("SELECT SCOPE_IDENTITY()", CommandType.Text);
+                if (obj == null) { return false; }
+                dr["id"] = Convert.ToInt32(obj).ToString();
                 #endregion
             }
 
@@ -432,11 +437,12 @@ namespace Wellebex
                         dtr["plu"] = sPlu;
                         b = XDbSavePlu(_sh, dtr);
 
-                        if (!b) { b = false; }
+                        if (!b) { b = false; break; }
                     }
                     else
                     {
                         b = false;
+                        break;
                     }
                 }
 
@@ -495,7 +501,7 @@ namespace Wellebex
             sb.Append("WHERE RTRIM(sifra_blagajne)=RTRIM('" + (skasa ?? "").Replace("'", "''") + "') AND RTRIM(arhivski_racun)= '" + (sStol ?? "").Replace("'", "''") + "' ");
 
             System.Object o = _sh.ExecuteScalar(sb.ToString(), CommandType.Text);
-            if (o != null) { b = true; int id = Convert.ToInt32(o); }
+            if (o != null) { b = false; int id = Convert.ToInt32(o); }
             #endregion
 
             if (b)

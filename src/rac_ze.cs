@@ -90,8 +90,6 @@ namespace Wellebex
 				// Continues only when the entry has rows in all three daily tables: items, headers
 				// and payments.
 				bOk = ZeChechkExist(o_sh_beg, bpar.sMkd, sBrUl);
-				if(!bOk)
-					return false;
 			}
 			
 			//**UZMI ZAHTJEVE IZ TABLICE dnevni_racuni
@@ -101,7 +99,7 @@ namespace Wellebex
 				// closing stops.
 				o_dtR = ZeBlgDnevniRacuni(o_sh_beg, bpar.sMkd, sBrUl);
 				if(o_dtR.Rows.Count <= 0)
-					return false;
+					bOk = false;
 			}
 			
 			//**UZMI ZAHTJEVE IZ TABLICE glava_dnevnih_racuna
@@ -111,7 +109,7 @@ namespace Wellebex
 				// are none, the closing stops.
 				o_dtE = ZeBlgGlavaRacuna(o_sh_beg, bpar.sMkd, sBrUl);
 				if(o_dtE.Rows.Count <= 0)
-					return false;
+					bOk = false;
 			}
 			
 			//**UZMI ZAHTJEVE IZ TABLICE iz_placanja
@@ -120,7 +118,7 @@ namespace Wellebex
 				// If the entry has no payment rows, the closing stops.
 				o_dtI = ZeBlgIzPlacanja(o_sh_beg, bpar.sMkd, sBrUl);
 				if(o_dtI.Rows.Count <= 0)
-					return false;
+					bOk = false;
 			}
 			
 			//**UZMI SUMU IZNOSA IZ TABLICE iz_placanja
@@ -179,11 +177,10 @@ namespace Wellebex
 				bOk = ZeInsertGlavaDok(o_sh_beg, bpar.sMkd, sBrUl, dDat.ToString("yyyyMMdd"), dVri.ToString("HH:mm:ss"), iDnev, dSum);
 				if(bOk)
 				{
-					// The step counts as successful only when the number handed out here differs
-					// from the entry number used for this closing. The call's own result is
-					// replaced by that comparison.
+					// The step counts as successful only when the call succeeds and the number
+					// handed out here differs from the entry number used for this closing.
 					bOk = utt.XDbGetTemeljnica(o_sh_beg, out sTem, sOb, 7, true, 3, sOpis, bpar.sMkd);
-					if(sTem != sBrUl)
+					if(bOk && sTem != sBrUl)
 						bOk = true;
 					else
 						bOk = false; 
@@ -640,15 +637,16 @@ namespace Wellebex
 		}
 		
 		/// <summary>
-		/// Removes the entry's daily items. Removing nothing returns false, which makes the caller
-		/// roll back.
+		/// Removes the entry's daily items whose receipt number starts with 'R', the ones
+		/// ZeBlgDnevniRacuni read for the archive. Removing nothing returns false, which makes the
+		/// caller roll back.
 		/// </summary>
 		public static bool ZeDeleteDnevniRacuni(SqlHelper _sh, string sSifMkd, string sBrojUlaza)
 		{
 			StringBuilder o_sb = new StringBuilder();
 			
 			o_sb.Append("DELETE dbo.dnevni_racuni ");
-			o_sb.Append("WHERE sifra_blagajne = '" + SqlLiteral(sSifMkd) + "' AND broj_ulaza = '" + SqlLiteral(sBrojUlaza) + "'");
+			o_sb.Append("WHERE sifra_blagajne = '" + SqlLiteral(sSifMkd) + "' AND broj_ulaza = '" + SqlLiteral(sBrojUlaza) + "' AND LEFT(broj_racuna,1) = 'R'");
 			
 			if(_sh.ExecuteNonQuery(o_sb.ToString(), CommandType.Text) <= 0)
 				return false;

@@ -212,9 +212,9 @@ namespace Wellebex
                 }
                 if (b)
                 {
-                    // Payments are saved under an empty receipt number. XDbSaveGlaNp deletes
-                    // earlier payments by that key and then tags the new rows with the table code.
-                    b = racun.XDbSaveGlaNp(_sh, lNac, false, bpar.sMkd, "", sVrijeme, "");
+                    // Payments are saved under the table code. XDbSaveGlaNp deletes earlier
+                    // payments by that key and then tags the new rows with it.
+                    b = racun.XDbSaveGlaNp(_sh, lNac, false, bpar.sMkd, bpar.sDefStol, sVrijeme, "");
                     if (b == false)
                     {
                         sMsg = "Error XDbSaveGlaNp??";
@@ -336,12 +336,13 @@ namespace Wellebex
                     {
                         brojstavaka++;
 
-                        // Convert.ToInt32 throws unless sifra_robe is numeric. For codes above 1,
-                        // tot adds quantity times prodajna and totalamount adds quantity times
+                        // For codes above 1, and codes that are not numbers (O..., N...), tot adds
+                        // quantity times prodajna and totalamount adds quantity times
                         // cijena_popusta. For example, 3 at 2.50 with a discount price of 2.00
                         // gives 7.50 and 6.00. Each amount is rounded to 2 places before it is
                         // summed.
-                        if (Convert.ToInt32(tmp["sifra_robe"]) > 1)
+                        int iSifra;
+                        if (!int.TryParse(tmp["sifra_robe"].ToString(), out iSifra) || iSifra > 1)
                         {
                             amount_1 = Math.Round((decimal)tmp["kolicina"] * (decimal)tmp["prodajna"], 2);
                             amount_2 = Math.Round((decimal)tmp["kolicina"] * (decimal)tmp["cijena_popusta"], 2);
@@ -727,11 +728,9 @@ namespace Wellebex
                             b = false;
                             break;
                         }
-                        // The new row's id is taken as the highest id in the table, which can pick
-                        // up a row inserted by another session at the same moment.
+                        // The new row's id is the identity this session's insert got.
                         StringBuilder sqlString2 = new StringBuilder();
-                        sqlString2.Append("SELECT ISNULL(MAX(id), 0) ");
-                        sqlString2.Append("FROM iz_placanja ");
+                        sqlString2.Append("SELECT SCOPE_IDENTITY() ");
 
                         object col2 = _sh.ExecuteScalar(sqlString2.ToString(), CommandType.Text);
 

@@ -158,6 +158,10 @@ namespace Wellebex
             string sVal = sh.ExecuteToString(sb.ToString(), CommandType.Text);
             sh.CloseConnection();
 
+            if (sVal.Length == 0) {
+                return szDefault;
+            }
+
             if (sVal.Length > iLen) {
                 return sVal.Substring(0, iLen);
             }
@@ -527,7 +531,7 @@ namespace Wellebex
 
                         if (col1.Length == 0)
                         {
-                            drow.DefaultValue = "";
+                            drow.DefaultValue = new byte[0];
                         }
                         else
                         {
@@ -677,7 +681,7 @@ namespace Wellebex
             string sSql = sb.ToString();
             SqlHelper sh = new SqlHelper();
             sh.OpenConnection();
-            sZeOd = sh.ExecuteToString(sSql, CommandType.Text);
+            sZeOd = sh.ExecuteToString(sSql + " ORDER BY broj_ulaza", CommandType.Text);
 
             sSql += " ORDER BY broj_ulaza desc";
 
@@ -751,7 +755,7 @@ namespace Wellebex
             return true;
         }
 
-        public static bool DeleteFile(string sFilePath, string sMessage)
+        public static bool DeleteFile(string sFilePath, out string sMessage)
         {
              sMessage = "";
             if (File.Exists(sFilePath)) {
@@ -995,8 +999,8 @@ namespace Wellebex
         public static bool FolderPermissionsDown(string sFullFolderPath)
         {
             DirectorySecurity sec = Directory.GetAccessControl(sFullFolderPath);
-            SecurityIdentifier everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-            sec.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.None, AccessControlType.Allow));
+            SecurityIdentifier user = WindowsIdentity.GetCurrent().User;
+            sec.AddAccessRule(new FileSystemAccessRule(user, FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.None, AccessControlType.Allow));
 
             try
             {

@@ -256,14 +256,12 @@ namespace Wellebex
         {
             bpar.sCnstr = bpar.sCnstrMat;
 
-            StringBuilder sbSql = new StringBuilder("SELECT TOP 1 SUM(CASE WHEN sif_gr <> 'TUP' THEN ROUND(kolicina * prodajna, 2) ELSE 0 end) AS troseno, SUM(CASE WHEN sif_gr = 'TUP' THEN ROUND(kolicina * prodajna, 2) ELSE 0 end) AS predujam, datum_promjene AS datum FROM dbo.pti_stavke ");
+            StringBuilder sbSql = new StringBuilder("SELECT TOP 1 SUM(CASE WHEN sif_gr <> 'TUP' THEN ROUND(kolicina * prodajna, 2) ELSE 0 end) AS troseno, SUM(CASE WHEN sif_gr = 'TUP' THEN ROUND(kolicina * prodajna, 2) ELSE 0 end) AS predujam, MIN(datum_promjene) AS datum FROM dbo.pti_stavke ");
             sbSql.Append("WHERE stol = '" + SqlText(sEan));
             sbSql.Append("' AND dnevni <> 'NAR' AND aktivna >= 0 AND ima_normativ <> 'DA' AND izlaz_broj_racuna = '' ");
-            // Grouping by datum_promjene with TOP 1 and ascending order means only the earliest
-            // date's totals are returned, not the sum over all dates; no matching lines gives an
-            // empty table.
-            sbSql.Append("GROUP BY datum_promjene ");
-            sbSql.Append("ORDER BY datum_promjene");
+            // The sums run over all the card's dates (datum is the earliest); no matching lines
+            // gives an empty table.
+            sbSql.Append("HAVING COUNT(*) > 0");
 
             DataTable dst = new DataTable();
             SqlHelper sqlHelper = new SqlHelper();

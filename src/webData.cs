@@ -82,9 +82,10 @@ namespace Wellebex
 				memStream.Close();
 				// targetFolder is joined to file by plain concatenation, so it has to end with a
 				// separator, and an existing file is overwritten.
-				FileStream fstream = new FileStream(targetFolder + file, FileMode.Create);
-				fstream.Write(bytBuffer, 0, bytBuffer.Length);
-				fstream.Close();
+				using (FileStream fstream = new FileStream(targetFolder + file, FileMode.Create))
+				{
+					fstream.Write(bytBuffer, 0, bytBuffer.Length);
+				}
 
 				return true;
 			}

@@ -12,6 +12,14 @@ namespace Wellebex.Tests
         {
             string sMsg;
             Assert.Equal(0, utt.DbCheckOpenMatBlg(out sMsg));
+            // A helper that holds an open connection reports it instead of opening another.
+            bpar.sCnstr = bpar.sCnstrBlg;
+            SqlHelper sh = new SqlHelper();
+            Assert.Equal(1, sh.CheckOpenConnection());
+            System.Data.SqlClient.SqlConnection cn = sh.Connection;
+            Assert.Equal(-1, sh.CheckOpenConnection());
+            Assert.Same(cn, sh.Connection);
+            sh.CloseConnection();
 
             string sGood = bpar.sCnstrBlg;
             bpar.sCnstrBlg = sGood.Replace("Password=blg", "Password=wrong");

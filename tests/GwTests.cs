@@ -102,9 +102,19 @@ namespace Wellebex.Tests
                 {
                     Connected(frm);
                     TextBox txt = F<TextBox>(frm, "txtBarCod");
+                    Button btnClear = F<Button>(frm, "btnClearBarcod");
                     txt.Text = "1234567";
                     Assert.Equal("AKTIVAN", Click(frm, "btnProvBarcod"));
-                    Assert.True(F<Button>(frm, "btnClearBarcod").Visible);
+                    Assert.True(btnClear.Visible);
+                    // A reply with an error code is shown and takes the cancel back; so does editing the code.
+                    TestEnv.Call(frm, "client_DataReceived", null, "<gatwriter><errorcode>5</errorcode></gatwriter>");
+                    Assert.Equal("GW GREŠKA: 5", F<Label>(frm, "lblMsg").Text);
+                    Assert.False(btnClear.Visible);
+                    Assert.Equal("AKTIVAN", Click(frm, "btnProvBarcod"));
+                    txt.Text = "7654321";
+                    Assert.False(btnClear.Visible);
+                    txt.Text = "1234567";
+                    Assert.Equal("AKTIVAN", Click(frm, "btnProvBarcod"));
                     Assert.Equal("NIJE AKTIVAN", Click(frm, "btnClearBarcod"));
                     Assert.Equal("NIJE AKTIVAN", Click(frm, "btnProvBarcod"));
                     Assert.False(F<Button>(frm, "btnClearBarcod").Visible);
@@ -173,20 +183,28 @@ namespace Wellebex.Tests
         [Fact]
         public void NarukvicaReadShowsSpentPrepaidRestAndLines()
         {
-            Narukvica("NE", frm =>
+            // One more line, of yesterday: the sums run over all the card's days.
+            TestEnv.Init();
+            TestEnv.Sql(bpar.sCnstrMat, "INSERT INTO pti_stavke (sifra_blagajne, stol, sifra_robe, roba, sif_gr, ima_normativ, kolicina, prodajna, aktivna, datum_promjene) "
+                + "VALUES ('1', 'S1', '101', 'Kava', 'PIC', 'NE', 2, 2.00, 1, CURRENT_DATE - 1)");
+            try
             {
-                gw.Reader("");
-                Assert.Equal("GW GREŠKA: 1", Click(frm, "btnCitaj"));
-                Assert.Contains("NO CARD ON READER", F<TextBox>(frm, "txtMsg").Text);
-                gw.Reader("S1\n");
-                Assert.Equal("AKTIVAN", Click(frm, "btnCitaj"));
-                Assert.Equal("S1", F<TextBox>(frm, "txtKod").Text);
-                Assert.Equal("12,00", F<TextBox>(frm, "txtTroseno").Text);
-                Assert.Equal("100,00", F<TextBox>(frm, "txtPredujam").Text);
-                Assert.Equal("88,00", F<TextBox>(frm, "txtOstatak").Text);
-                Assert.Equal(3, F<DataGridView>(frm, "dgStavke").Rows.Count);
-                Assert.False(F<Button>(frm, "btnZatvori").Visible);
-            });
+                Narukvica("NE", frm =>
+                {
+                    gw.Reader("");
+                    Assert.Equal("GW GREŠKA: 1", Click(frm, "btnCitaj"));
+                    Assert.Contains("NO CARD ON READER", F<TextBox>(frm, "txtMsg").Text);
+                    gw.Reader("S1\n");
+                    Assert.Equal("AKTIVAN", Click(frm, "btnCitaj"));
+                    Assert.Equal("S1", F<TextBox>(frm, "txtKod").Text);
+                    Assert.Equal("16,00", F<TextBox>(frm, "txtTroseno").Text);
+                    Assert.Equal("100,00", F<TextBox>(frm, "txtPredujam").Text);
+                    Assert.Equal("84,00", F<TextBox>(frm, "txtOstatak").Text);
+                    Assert.Equal(4, F<DataGridView>(frm, "dgStavke").Rows.Count);
+                    Assert.False(F<Button>(frm, "btnZatvori").Visible);
+                });
+            }
+            finally { TestEnv.Sql(bpar.sCnstrMat, "DELETE FROM pti_stavke WHERE sifra_robe = '101'"); }
         }
 
         [Fact]

@@ -66,17 +66,26 @@ namespace Wellebex.Tests
             return f => { TestEnv.Find<TextBox>(f, "TB_LOZINKA").Text = sLozinka; Press(f, "BTN_OK"); };
         }
 
-        /// <summary>Sorts the picker's grid, then confirms the row holding sCode (after searching sSearch).</summary>
+        /// <summary>
+        /// Sorts the picker's grid, then confirms the row holding sCode (after searching sSearch).
+        /// A search with a bracket, a star and a percent sign first must match them literally (no row).
+        /// </summary>
         public static Action<Form> Pick(string sGrid, string sCode, string sSearch = null)
         {
             return f =>
             {
+                DataGridView dg = TestEnv.Find<DataGridView>(f, sGrid);
+                TextBox tbSearch = TestEnv.Find<TextBox>(f, "TB_SEARCH");
+                tbSearch.Text = "a[b*c%d";
+                Assert.Equal(0, dg.RowCount);
+                tbSearch.Text = "";
                 if (sSearch != null)
                 {
+                    tbSearch.Text = sSearch;
+                    // Switching to all articles keeps the search.
                     TestEnv.Find<CheckBox>(f, "CHK_PAKETI").Checked = false;
-                    TestEnv.Find<TextBox>(f, "TB_SEARCH").Text = sSearch;
+                    Assert.All(dg.Rows.Cast<DataGridViewRow>(), r => Assert.Contains(r.Cells.Cast<DataGridViewCell>(), c => Convert.ToString(c.Value).Contains(sSearch)));
                 }
-                DataGridView dg = TestEnv.Find<DataGridView>(f, sGrid);
                 dg.Sort(dg.Columns[2], ListSortDirection.Descending);
                 dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>()
                     .First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value).Trim() == sCode)).Cells[1];
@@ -112,18 +121,21 @@ namespace Wellebex.Tests
                 {
                     Till.Choose(t);
                     t.Click("BTN_PARTNER", Till.Pick("DG_PARTNER", "1001"));
-                    // Two card frames one after the other, then the client's typed code.
+                    // Two card frames one after the other (the second behind a stray ETX), a frame
+                    // too short for an ID, then the client's typed code.
                     t.Click("BTN_KLIJENT", f =>
                     {
                         TestEnv.Call(f, "SetText", "\u0002AB999999\u0003");
-                        TestEnv.Call(f, "SetText", "\u0002AB888888\u0003");
+                        TestEnv.Call(f, "SetText", "\u0003\u0002AB888888\u0003");
                         sKartica = TestEnv.Find<TextBox>(f, "TB_KLIJENT").Text;
+                        TestEnv.Call(f, "SetText", "\u0002AB12\u0003");
+                        sKartica += "|" + TestEnv.Find<TextBox>(f, "TB_KLIJENT").Text;
                         TestEnv.Find<TextBox>(f, "TB_KLIJENT").Text = "12345";
                         Till.Press(f, "BTN_OK");
                     });
                     t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "103", "Sendv"));
                     t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "200", "200"));
-                    Assert.Equal("888888", sKartica);
+                    Assert.Equal("888888|", sKartica);
                     Assert.Equal("Ana Kovač", t.Text("TB_KLIJENT"));
                     // Sendvič 5,00 + package 25,00; its components (2 x 10,00 + 2 x 2,50) count once.
                     Assert.Equal("30,00", t.Text("TB_IZNOS"));
@@ -170,6 +182,85 @@ namespace Wellebex.Tests
                     Assert.Equal("2,00", t.Text("TB_IZNOS"));
                 }
             });
+        }
+
+        /// <summary>
+        /// A payment left under the table code by an earlier attempt is replaced, and a note
+        /// article (code N..., price 0) is sold and then dropped from the receipt's lines.
+        /// </summary>
+        [Fact]
+        public void StalePaymentIsReplacedAndEmptyNoteLineDropped()
+        {
+            TestEnv.Init();
+            TestEnv.Sql(bpar.sCnstrBlg, "INSERT INTO iz_placanja (sifra_blagajne, broj_racuna, sifra_np, iznos) VALUES ('1', 'DS', 'GOT', 5.00)");
+            TestEnv.Sql(bpar.sCnstrBlg, "INSERT INTO cjenici (sifra_blagajne, sifra_cjenika, aktivna, jedinica_mjere, sifra_robe, plu, roba, ima_normativ) "
+                + "VALUES ('1', '1', 1, 'kom', 'N1', 'N1', 'Napomena', 'NE')");
+            try
+            {
+                TestEnv.RunUi(() =>
+                {
+                    using (Till t = new Till())
+                    {
+                        Till.Choose(t);
+                        t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "101", "Kava"));
+                        t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "N1", "Napomena"));
+                        string sArh = t.Save()[0];
+                        DataTable dt = TestEnv.Sql(bpar.sCnstrBlg, "SELECT sifra_robe FROM dnevni_racuni WHERE broj_racuna = @p0", sArh);
+                        Assert.Equal("101", string.Join(" ", dt.Rows.Cast<DataRow>().Select(r => r[0])));
+                        dt = TestEnv.Sql(bpar.sCnstrBlg, "SELECT broj_racuna, iznos FROM iz_placanja WHERE broj_racuna IN (@p0, 'DS')", sArh);
+                        Assert.Equal(sArh + " 2,00", string.Join(" ", dt.Rows[0].ItemArray));
+                        Assert.Equal(1, dt.Rows.Count);
+                    }
+                });
+            }
+            finally
+            {
+                TestEnv.Sql(bpar.sCnstrBlg, "DELETE FROM cjenici WHERE sifra_robe = 'N1'");
+                TestEnv.Sql(bpar.sCnstrBlg, "DELETE FROM iz_placanja WHERE broj_racuna = 'DS'");
+            }
+        }
+
+        /// <summary>
+        /// An open bill (header) of another sale on the table, or a package part no longer on
+        /// the price list, refuses the sale and saves nothing.
+        /// </summary>
+        [Fact]
+        public void OpenTableBillOrInactivePackagePartRefusesTheSale()
+        {
+            TestEnv.Init();
+            string sBroj = "SELECT (SELECT COUNT(*) FROM dnevni_racuni), (SELECT COUNT(*) FROM glava_dnevnih_racuna), (SELECT COUNT(*) FROM iz_placanja)";
+            TestEnv.Sql(bpar.sCnstrBlg, "INSERT INTO glava_dnevnih_racuna (sifra_blagajne, arhivski_racun, stol) VALUES ('1', 'DS', 'DS')");
+            try
+            {
+                TestEnv.RunUi(() =>
+                {
+                    using (Till t = new Till())
+                    {
+                        Till.Choose(t);
+                        t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "101", "Kava"));
+                        string sPrije = string.Join(" ", TestEnv.Sql(bpar.sCnstrBlg, sBroj).Rows[0].ItemArray);
+                        t.Click("BTN_NAPLATA");
+                        Assert.Equal("Error XDbInsGlavaRac??", t.M.Texts.Last());
+                        Assert.Equal(sPrije, string.Join(" ", TestEnv.Sql(bpar.sCnstrBlg, sBroj).Rows[0].ItemArray));
+
+                        TestEnv.Sql(bpar.sCnstrBlg, "DELETE FROM glava_dnevnih_racuna WHERE arhivski_racun = 'DS'");
+                        t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "200", "200"));
+                        TestEnv.Sql(bpar.sCnstrBlg, "UPDATE cjenici SET aktivna = 0 WHERE sifra_robe = '300'");
+                        sPrije = string.Join(" ", TestEnv.Sql(bpar.sCnstrBlg, sBroj).Rows[0].ItemArray);
+                        int iPoruka = t.M.Texts.Count;
+                        t.Click("BTN_NAPLATA");
+                        Assert.Equal(iPoruka + 1, t.M.Texts.Count);
+                        Assert.DoesNotContain("Arhivski broj", t.M.Texts.Last());
+                        Assert.Equal(sPrije, string.Join(" ", TestEnv.Sql(bpar.sCnstrBlg, sBroj).Rows[0].ItemArray));
+                        Assert.Equal("27,00", t.Text("TB_IZNOS"));
+                    }
+                });
+            }
+            finally
+            {
+                TestEnv.Sql(bpar.sCnstrBlg, "DELETE FROM glava_dnevnih_racuna WHERE arhivski_racun = 'DS'");
+                TestEnv.Sql(bpar.sCnstrBlg, "UPDATE cjenici SET aktivna = 1 WHERE sifra_robe = '300'");
+            }
         }
 
         [Fact]

@@ -38,11 +38,14 @@ namespace Wellebex.Tests
                     string sDnevne = "SELECT (SELECT COUNT(*) FROM dnevni_racuni WHERE broj_ulaza = @p0), (SELECT COUNT(*) FROM glava_dnevnih_racuna WHERE br_ulaz = @p0), "
                         + "(SELECT COUNT(*) FROM iz_placanja WHERE br_ulaz = @p0), (SELECT SUM(iznos) FROM iz_placanja WHERE br_ulaz = @p0)";
                     string sPrije = Row(bpar.sCnstrBlg, sDnevne, sBrUl);
+                    // A line of the entry that is no receipt's (an open table's) is neither archived nor deleted.
+                    TestEnv.Sql(bpar.sCnstrBlg, "INSERT INTO dnevni_racuni (sifra_blagajne, broj_ulaza, broj_racuna, sifra_robe) VALUES ('1', @p0, 'DS', '101')", sBrUl);
 
                     t.M.Answer = DialogResult.Yes;
                     t.Click("BTN_ZAKLJUCAK");
                     Assert.Equal("Zaključak je uspješno završen.", t.M.Texts.Last());
-                    Assert.Equal("0 0 0 ", Row(bpar.sCnstrBlg, sDnevne, sBrUl));
+                    Assert.Equal("1 0 0 ", Row(bpar.sCnstrBlg, sDnevne, sBrUl));
+                    TestEnv.Sql(bpar.sCnstrBlg, "DELETE FROM dnevni_racuni WHERE broj_ulaza = @p0", sBrUl);
                     // Items with today's journal number, headers, payments, and the ZAK document with the payment total.
                     string sArhiva = "SELECT (SELECT COUNT(*) FROM stavke_dokumenata WHERE broj_ulaza = @p0 AND dnevnik_knjizenja = @p1), "
                         + "(SELECT COUNT(*) FROM glava_arhivskih_racuna WHERE br_ulaz = @p0), (SELECT COUNT(*) FROM iz_placanja_arhiva WHERE br_ulaz = @p0), "
@@ -56,6 +59,8 @@ namespace Wellebex.Tests
                     t.Click("BTN_ZAKLJUCAK");
                     Assert.Equal("Zaključak nije uspio.", t.M.Texts.Last());
                     Assert.Equal(sStanje, Counts());
+                    // The failed closing leaves no transaction open.
+                    Assert.Equal("0", Row(bpar.sCnstrBlg, "SELECT COUNT(*) FROM pg_stat_activity WHERE state = 'idle in transaction'"));
                 }
             });
         }

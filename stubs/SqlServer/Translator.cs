@@ -6,6 +6,7 @@
 //   CONVERT(char|varchar(n), x, 104)   -> to_char(x, 'DD.MM.YYYY')
 //   CONVERT(datetime, x, 104)          -> to_timestamp(x, 'DD.MM.YYYY')::timestamp
 //   IDENT_CURRENT('t')                 -> last value of t's serial/identity sequence (0 before the first row)
+//   SCOPE_IDENTITY()                   -> lastval(): the identity the session's last insert got
 //   ... OUTPUT inserted.c ...          -> ... RETURNING c
 //   DELETE t WHERE ...                 -> DELETE FROM t WHERE ...
 //   N'text'                            -> 'text'
@@ -143,6 +144,7 @@ static class Translator
                 else if (k.Is("ISNULL") && call) { sb.Append("COALESCE"); continue; }
                 else if (k.Is("CONVERT") && call) { i = Convert(sb, j, b); continue; }
                 else if (k.Is("IDENT_CURRENT") && call) { i = IdentCurrent(sb, j, b); continue; }
+                else if (k.Is("SCOPE_IDENTITY") && call) { sb.Append("lastval"); continue; }
                 else if (k.Is("OUTPUT")) { i = Output(i, b); continue; }
                 else if (k.Is("DELETE") && PrevToken(i, -1) == null) // the statement's verb
                 {
