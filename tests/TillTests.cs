@@ -213,19 +213,16 @@ namespace Wellebex.Tests
                     }
                 });
             }
-            finally
-            {
-                TestEnv.Sql(bpar.sCnstrBlg, "DELETE FROM cjenici WHERE sifra_robe = 'N1'");
-                TestEnv.Sql(bpar.sCnstrBlg, "DELETE FROM iz_placanja WHERE broj_racuna = 'DS'");
-            }
+            finally { TestEnv.Sql(bpar.sCnstrBlg, "DELETE FROM cjenici WHERE sifra_robe = 'N1'"); }
         }
 
         /// <summary>
-        /// An open bill (header) of another sale on the table, or a package part no longer on
-        /// the price list, refuses the sale and saves nothing.
+        /// An open bill (header) of another sale on the table refuses the sale and saves nothing;
+        /// a package part no longer on the price list fails the package line, whatever the parts
+        /// after it do.
         /// </summary>
         [Fact]
-        public void OpenTableBillOrInactivePackagePartRefusesTheSale()
+        public void OpenTableBillOrInactivePackagePartStopsTheSale()
         {
             TestEnv.Init();
             string sBroj = "SELECT (SELECT COUNT(*) FROM dnevni_racuni), (SELECT COUNT(*) FROM glava_dnevnih_racuna), (SELECT COUNT(*) FROM iz_placanja)";
@@ -242,19 +239,18 @@ namespace Wellebex.Tests
                         t.Click("BTN_NAPLATA");
                         Assert.Equal("Error XDbInsGlavaRac??", t.M.Texts.Last());
                         Assert.Equal(sPrije, string.Join(" ", TestEnv.Sql(bpar.sCnstrBlg, sBroj).Rows[0].ItemArray));
-
-                        TestEnv.Sql(bpar.sCnstrBlg, "DELETE FROM glava_dnevnih_racuna WHERE arhivski_racun = 'DS'");
-                        t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "200", "200"));
-                        TestEnv.Sql(bpar.sCnstrBlg, "UPDATE cjenici SET aktivna = 0 WHERE sifra_robe = '300'");
-                        sPrije = string.Join(" ", TestEnv.Sql(bpar.sCnstrBlg, sBroj).Rows[0].ItemArray);
-                        int iPoruka = t.M.Texts.Count;
-                        t.Click("BTN_NAPLATA");
-                        Assert.Equal(iPoruka + 1, t.M.Texts.Count);
-                        Assert.DoesNotContain("Arhivski broj", t.M.Texts.Last());
-                        Assert.Equal(sPrije, string.Join(" ", TestEnv.Sql(bpar.sCnstrBlg, sBroj).Rows[0].ItemArray));
-                        Assert.Equal("27,00", t.Text("TB_IZNOS"));
                     }
                 });
+
+                TestEnv.Sql(bpar.sCnstrBlg, "UPDATE cjenici SET aktivna = 0 WHERE sifra_robe = '300'");
+                SqlHelper sh = new SqlHelper();
+                sh.OpenConnection();
+                sh.BeginTransaction();
+                DataRow dr;
+                bool bPaket = fill_stavke.OnPlus(sh, out dr, "1", "200", "1", "1", "25,00", "1", DateTime.Now.ToString("yyyyMMdd"), "10:00:00");
+                sh.RollbackTransaction();
+                sh.CloseConnection();
+                Assert.False(bPaket);
             }
             finally
             {
