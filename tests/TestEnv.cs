@@ -70,6 +70,12 @@ namespace Wellebex.Tests
             return dt;
         }
 
+        /// <summary>The first row of Sql's result, its values joined by spaces.</summary>
+        public static string Row(string sCnstr, string sSql, params object[] aPar)
+        {
+            return string.Join(" ", Sql(sCnstr, sSql, aPar).Rows[0].ItemArray);
+        }
+
         public static T Find<T>(Control c, string sName) where T : Control
         {
             return (T)c.Controls.Find(sName, true).First();

@@ -235,10 +235,10 @@ namespace Wellebex.Tests
                     {
                         Till.Choose(t);
                         t.Click("BTN_ARTIKAL", Till.Pick("DG_ARTIKLI", "101", "Kava"));
-                        string sPrije = string.Join(" ", TestEnv.Sql(bpar.sCnstrBlg, sBroj).Rows[0].ItemArray);
+                        string sPrije = TestEnv.Row(bpar.sCnstrBlg, sBroj);
                         t.Click("BTN_NAPLATA");
                         Assert.Equal("Error XDbInsGlavaRac??", t.M.Texts.Last());
-                        Assert.Equal(sPrije, string.Join(" ", TestEnv.Sql(bpar.sCnstrBlg, sBroj).Rows[0].ItemArray));
+                        Assert.Equal(sPrije, TestEnv.Row(bpar.sCnstrBlg, sBroj));
                     }
                 });
 
