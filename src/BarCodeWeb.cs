@@ -91,22 +91,22 @@ namespace Wellebex
             }
             // The payload is assumed to be a string; line breaks are stripped so tag extraction
             // works across lines. Non-string data throws here.
-            string data2 = (data as string).Replace(Environment.NewLine, "");
+            string sData = (data as string).Replace(Environment.NewLine, "");
             Xmxml.sMid = "";
-            utt.PXml(data2, "<gatwriter>", "</gatwriter>", "", "", 0);
+            utt.PXml(sData, "<gatwriter>", "</gatwriter>", "", "", 0);
             // Extraction result is read from the shared Xmxml.sMid, so it is cleared before each
             // PXml call; a stale value would be mistaken for the new tag.
             if (Xmxml.sMid.Length > 1)
             {
                 Xmxml.sMid = "";
-                utt.PXml(data2, "<errorcode>", "</errorcode>", "", "", 0);
+                utt.PXml(sData, "<errorcode>", "</errorcode>", "", "", 0);
                 // Error code "0" carries the status; any other code is shown with the server's
                 // reply, and the cancel button is hidden.
                 switch (Xmxml.sMid.Trim())
                 {
                     case "0":
                         Xmxml.sMid = "";
-                        utt.PXml(data2, "<status>", "</status>", "", "", 0);
+                        utt.PXml(sData, "<status>", "</status>", "", "", 0);
                         // Status "1" alone counts as active and is the only way the cancel button
                         // becomes visible.
                         switch (Xmxml.sMid.Trim())
@@ -124,14 +124,14 @@ namespace Wellebex
                     default:
                         lblMsg.Text = "GW GREŠKA: " + Xmxml.sMid.Trim();
                         btnClearBarcod.Hide();
-                        ShowMsg(data2);
+                        ShowMsg(sData);
                         break;
                 }
             }
             else
             {
                 lblMsg.Text = "GW Server XML error ?";
-                ShowMsg(data2);
+                ShowMsg(sData);
             }
         }
 
@@ -184,9 +184,9 @@ namespace Wellebex
             // The result label is cleared so the previous answer is not shown while waiting for
             // the reply.
             lblMsg.Text = string.Empty;
-            string text = string.Format("<gatwriter><request id=\"getcardstatus\"><uid>{0}</uid><mid>BR8</mid></request></gatwriter>", txtBarCod.Text.Trim());
-            client.Send(text);
-            utt.TrcLog("PROVJERA -> client.Send:", text);
+            string sCmd = string.Format("<gatwriter><request id=\"getcardstatus\"><uid>{0}</uid><mid>BR8</mid></request></gatwriter>", txtBarCod.Text.Trim());
+            client.Send(sCmd);
+            utt.TrcLog("PROVJERA -> client.Send:", sCmd);
             
             ShowMsg("PROVJERA BARKODA");
         }
@@ -210,9 +210,9 @@ namespace Wellebex
         private void ClearBarCode()
         {
             lblMsg.Text = string.Empty;
-            string text = string.Format("<gatwriter><request id=\"clearcard\"><uid>{0}</uid><mid>BR8</mid></request></gatwriter>", txtBarCod.Text.Trim());
-            client.Send(text);
-            utt.TrcLog("DEAKTIVIRANJE -> client.Send:", text);
+            string sCmd = string.Format("<gatwriter><request id=\"clearcard\"><uid>{0}</uid><mid>BR8</mid></request></gatwriter>", txtBarCod.Text.Trim());
+            client.Send(sCmd);
+            utt.TrcLog("DEAKTIVIRANJE -> client.Send:", sCmd);
             ShowMsg("PONIŠTENJE BARKODA");
         }
 

@@ -96,26 +96,26 @@ namespace Wellebex
                 }
                 return;
             }
-            string data2 = (data as string).Replace(Environment.NewLine, "");
+            string sData = (data as string).Replace(Environment.NewLine, "");
             string sZahtjev = sCekam;
             sCekam = string.Empty;
 
             Xmxml.sMid = "";
-            utt.PXml(data2, "<gatwriter>", "</gatwriter>", "", "", 0);
+            utt.PXml(sData, "<gatwriter>", "</gatwriter>", "", "", 0);
             if (Xmxml.sMid.Length <= 1)
             {
                 lblMsg.Text = "GW Server XML error ?";
-                ShowMsg(data2);
+                ShowMsg(sData);
                 return;
             }
 
             Xmxml.sMid = "";
-            utt.PXml(data2, "<errorcode>", "</errorcode>", "", "", 0);
+            utt.PXml(sData, "<errorcode>", "</errorcode>", "", "", 0);
             if (Xmxml.sMid.Trim() != "0")
             {
                 // Reader error (no wristband on the reader, ...): the server's reply is shown.
                 lblMsg.Text = "GW GREŠKA: " + Xmxml.sMid.Trim();
-                ShowMsg(data2);
+                ShowMsg(sData);
                 return;
             }
 
@@ -123,7 +123,7 @@ namespace Wellebex
             {
                 case "getcardnumber":
                     Xmxml.sMid = "";
-                    utt.PXml(data2, "<uid>", "</uid>", "", "", 0);
+                    utt.PXml(sData, "<uid>", "</uid>", "", "", 0);
                     sKod = Xmxml.sMid.Trim();
                     txtKod.Text = sKod;
                     sCekam = "getcardstatus";
@@ -131,7 +131,7 @@ namespace Wellebex
                     break;
                 case "getcardstatus":
                     Xmxml.sMid = "";
-                    utt.PXml(data2, "<status>", "</status>", "", "", 0);
+                    utt.PXml(sData, "<status>", "</status>", "", "", 0);
                     if (Xmxml.sMid.Trim() == "1")
                     {
                         lblMsg.Text = "AKTIVAN";
@@ -143,7 +143,7 @@ namespace Wellebex
                     {
                         // Inactive or unknown to the GW server: its reply is shown, nothing is read.
                         lblMsg.Text = "NIJE AKTIVAN";
-                        ShowMsg(data2);
+                        ShowMsg(sData);
                     }
                     break;
             }

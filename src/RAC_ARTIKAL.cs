@@ -28,8 +28,8 @@ namespace Wellebex
             DG_ARTIKLI.AutoGenerateColumns = false;
             DG_ARTIKLI.DataSource = dtbl;
 
-            int rows;
-            rows = uttr.CheckPackage(DG_ARTIKLI, out rows, 0);
+            int iExist;
+            uttr.CheckPackage(DG_ARTIKLI, out iExist, 0);
 
             TB_SEARCH.Select();
         }
@@ -38,14 +38,14 @@ namespace Wellebex
         {
             if (DG_ARTIKLI.DataSource != null)
             {
-                int rows;
+                int iExist;
                 // The typed text is matched literally inside the RowFilter string literal.
-                string b = RAC_NP.EscapeLikeValue(TB_SEARCH.Text);
-                (DG_ARTIKLI.DataSource as DataTable).DefaultView.RowFilter = string.Format("plu LIKE '%{0}%' OR roba LIKE '%{0}%'", b);
+                string sSearch = RAC_NP.EscapeLikeValue(TB_SEARCH.Text);
+                (DG_ARTIKLI.DataSource as DataTable).DefaultView.RowFilter = string.Format("plu LIKE '%{0}%' OR roba LIKE '%{0}%'", sSearch);
 
                 // Every rebind, filter or sort rebuilds the displayed rows, so CheckPackage is run
                 // again each time.
-                rows = uttr.CheckPackage(DG_ARTIKLI, out rows, 0);
+                uttr.CheckPackage(DG_ARTIKLI, out iExist, 0);
             }
         }
 
@@ -83,21 +83,21 @@ namespace Wellebex
             // With no visible rows, OK does nothing and the dialog stays open.
             if (DG_ARTIKLI.RowCount > 0)
             {
-                string bl, bm;
+                string sSifra, sPaket;
                 // Columns are read by index: 5 is cSifra (sifra_robe) and 11 is cPaket
                 // (ima_normativ). Reordering the grid's columns changes what is passed back to the
                 // bill form.
-                bl = DG_ARTIKLI[5, DG_ARTIKLI.CurrentCell.RowIndex].Value == null ? "" : DG_ARTIKLI[5, DG_ARTIKLI.CurrentCell.RowIndex].Value.ToString();
-                bm = DG_ARTIKLI[11, DG_ARTIKLI.CurrentCell.RowIndex].Value == null ? "" : DG_ARTIKLI[11, DG_ARTIKLI.CurrentCell.RowIndex].Value.ToString();
+                sSifra = DG_ARTIKLI[5, DG_ARTIKLI.CurrentCell.RowIndex].Value == null ? "" : DG_ARTIKLI[5, DG_ARTIKLI.CurrentCell.RowIndex].Value.ToString();
+                sPaket = DG_ARTIKLI[11, DG_ARTIKLI.CurrentCell.RowIndex].Value == null ? "" : DG_ARTIKLI[11, DG_ARTIKLI.CurrentCell.RowIndex].Value.ToString();
 
-                if (bl == string.Empty || bm == string.Empty)
+                if (sSifra == string.Empty || sPaket == string.Empty)
                 {
                     MessageBox.Show("Podaci artikla su nepotpuni", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
                 if (ParentFormMaster != null)
-                    ParentFormMaster.GetArtikal(bl, bm);
+                    ParentFormMaster.GetArtikal(sSifra, sPaket);
 
                 Process[] keybpr = Process.GetProcessesByName("BOnScrKbd");
 
@@ -112,8 +112,8 @@ namespace Wellebex
 
         private void DG_ARTIKLI_Sorted(object sender, EventArgs e)
         {
-            int rows;
-            rows = uttr.CheckPackage(DG_ARTIKLI, out rows, 0);
+            int iExist;
+            uttr.CheckPackage(DG_ARTIKLI, out iExist, 0);
         }
 
         private void CHK_PAKETI_CheckedChanged(object sender, EventArgs e)
@@ -133,8 +133,8 @@ namespace Wellebex
             DG_ARTIKLI.AutoGenerateColumns = false;
             DG_ARTIKLI.DataSource = dtbl;
 
-            int rows;
-            rows = uttr.CheckPackage(DG_ARTIKLI, out rows, 0);
+            int iExist;
+            uttr.CheckPackage(DG_ARTIKLI, out iExist, 0);
             // The new table keeps the search that stays in the box.
             TB_SEARCH_TextChanged(sender, e);
 

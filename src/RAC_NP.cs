@@ -149,8 +149,8 @@ namespace Wellebex
 
         private void DG_ARTIKLI_Sorted(object sender, EventArgs e)
         {
-            int RowId;
-            uttr.CheckPackage(DG_NP, out RowId, 0);
+            int iExist;
+            uttr.CheckPackage(DG_NP, out iExist, 0);
         }
 
         private void BTN_IZLAZ_Click(object sender, EventArgs e)

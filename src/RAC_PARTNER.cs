@@ -72,30 +72,30 @@ namespace Wellebex
 			// nothing.
 			if (DG_PARTNER.RowCount > 0)
 			{
-				string text;
+				string sSif;
 				// Column indexes are grid positions: 0 is the image column, 1 the partner code, 2
 				// the partner name. Reordering the Columns.AddRange list changes what is read
 				// here.
 				if (DG_PARTNER[1, DG_PARTNER.CurrentCell.RowIndex].Value == null)
 				{
-					text = "";
+					sSif = "";
 				}
 				else
 				{
-					text = DG_PARTNER[1, DG_PARTNER.CurrentCell.RowIndex].Value.ToString();
+					sSif = DG_PARTNER[1, DG_PARTNER.CurrentCell.RowIndex].Value.ToString();
 				}
-				string text2;
+				string sNaziv;
 				if (DG_PARTNER[2, DG_PARTNER.CurrentCell.RowIndex].Value == null)
 				{
-					text2 = "";
+					sNaziv = "";
 				}
 				else
 				{
-					text2 = DG_PARTNER[2, DG_PARTNER.CurrentCell.RowIndex].Value.ToString();
+					sNaziv = DG_PARTNER[2, DG_PARTNER.CurrentCell.RowIndex].Value.ToString();
 				}
 				// A row without a code is rejected and the form stays open; a missing name is
 				// passed on as an empty string.
-				if (text == string.Empty)
+				if (sSif == string.Empty)
 				{
 					MessageBox.Show("Podaci partnera su nepotpuni", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
@@ -103,13 +103,13 @@ namespace Wellebex
 				// The chosen code is stored under the current user so it persists after the form
 				// closes.
 				RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\ELNOTRA_DG\\xprog\\Params");
-				registryKey.SetValue("sRacParSifra", text);
+				registryKey.SetValue("sRacParSifra", sSif);
 				registryKey.Close();
-				bpar.sSifPar = text;
-				bpar.sOpisPar = text2;
+				bpar.sSifPar = sSif;
+				bpar.sOpisPar = sNaziv;
 				if (ParentFormMaster != null)
 				{
-					ParentFormMaster.GetPartner(text, text2);
+					ParentFormMaster.GetPartner(sSif, sNaziv);
 				}
 				Process[] processesByName = Process.GetProcessesByName("BOnScrKbd");
 				if (processesByName.Length != 0)

@@ -182,8 +182,8 @@ namespace Wellebex
 
         private void DG_ARTIKLI_Sorted(object sender, EventArgs e)
         {
-            int selcol;
-            int selrow = uttr.CheckPackage(DG_VD, out selcol, 0);
+            int iExist;
+            uttr.CheckPackage(DG_VD, out iExist, 0);
         }
 
         #endregion FILTER 

@@ -90,7 +90,7 @@ namespace Wellebex
 
             DataRow drow;
 
-            string sMkd, sIdRobe, sKolicina, sOsnova, sPorez;
+            string sTemeljnica, sIdRobe, sPaket, sKolicina, sCijena;
 
             bool b = true;
             bool save = false;
@@ -98,15 +98,15 @@ namespace Wellebex
             #region Napravi temeljnicu
             
             // Zakljuci temeljnica
-            utt.XDbLasTemeljnica(out sMkd, "ZAK", 7, true, 3, bpar.sMkd);
+            utt.XDbLasTemeljnica(out sTemeljnica, "ZAK", 7, true, 3, bpar.sMkd);
             // A valid booking document number is exactly 12 characters long. Any other length
             // aborts the sale before anything is inserted.
-            if (sMkd.Length != 12)
+            if (sTemeljnica.Length != 12)
             {
                 sMsg = "Error XDbLasTemeljnica??";
                 return false;
             }
-            bpar.sTem = sMkd.Trim();
+            bpar.sTem = sTemeljnica.Trim();
 
             #endregion
 
@@ -114,18 +114,17 @@ namespace Wellebex
 
             foreach (DataGridViewRow row in DG_STAVKE.Rows)
             {
-                // Every cell must be non-null, or ToString throws. The grid's column names do not
-                // match the variable names they are read into.
+                // Every cell must be non-null, or ToString throws.
                 sIdRobe = row.Cells["cSifra"].Value.ToString();
-                sKolicina = row.Cells["cPaket"].Value.ToString();
-                sOsnova = row.Cells["cKolicina"].Value.ToString();
-                sPorez = row.Cells["cCijena"].Value.ToString();
+                sPaket = row.Cells["cPaket"].Value.ToString();
+                sKolicina = row.Cells["cKolicina"].Value.ToString();
+                sCijena = row.Cells["cCijena"].Value.ToString();
 
                 // Rows whose cPaket is "SA" are skipped completely.
-                if (sKolicina != "SA")
+                if (sPaket != "SA")
                 {
-                    // The quantity is always passed as "1", whatever the grid row holds.
-                    b = fill_stavke.OnPlus(_sh, out drow, bpar.sMkd, sIdRobe, "1", bpar.sDefCjenik, sPorez, sOsnova, sDatum, sVrijeme);
+                    // The article is looked up as active ("1") in the default price list.
+                    b = fill_stavke.OnPlus(_sh, out drow, bpar.sMkd, sIdRobe, "1", bpar.sDefCjenik, sCijena, sKolicina, sDatum, sVrijeme);
 
                     if(b == false)
                     {

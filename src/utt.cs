@@ -513,9 +513,9 @@ namespace Wellebex
                 //column name
                 string[] columnValue = namevalue[j].Split(new[] { '=' });
 
-                DataColumn drow = new DataColumn();
-                drow.ColumnName = columnValue[0].Trim();
-                drow.AllowDBNull = false;
+                DataColumn dcol = new DataColumn();
+                dcol.ColumnName = columnValue[0].Trim();
+                dcol.AllowDBNull = false;
                 string sValue = columnValue[1].Trim();
                 string col1 = "";
                 if (sValue.Length > 1)
@@ -527,95 +527,95 @@ namespace Wellebex
                 {
                     if (sValue[0] == 'B')
                     {
-                        drow.DataType = System.Type.GetType("System.Byte[]");
+                        dcol.DataType = System.Type.GetType("System.Byte[]");
 
                         if (col1.Length == 0)
                         {
-                            drow.DefaultValue = new byte[0];
+                            dcol.DefaultValue = new byte[0];
                         }
                         else
                         {
-                            drow.DefaultValue = System.Text.Encoding.UTF8.GetBytes(col1);
+                            dcol.DefaultValue = System.Text.Encoding.UTF8.GetBytes(col1);
                         }
                     }
 
                     else if (sValue[0] == 'd')
                     {
-                        drow.DataType = System.Type.GetType("System.Decimal");
+                        dcol.DataType = System.Type.GetType("System.Decimal");
                         if (col1.Length == 0)
                         {
-                            drow.DefaultValue = 0.0;
+                            dcol.DefaultValue = 0.0;
                         }
                         else
                         {
-                            drow.DefaultValue = Convert.ToDecimal(col1);
+                            dcol.DefaultValue = Convert.ToDecimal(col1);
                         }
                     }
 
                     else if (sValue[0] == 'S')
                     {
-                        drow.DataType = System.Type.GetType("System.String");
-                        drow.DefaultValue = col1;
+                        dcol.DataType = System.Type.GetType("System.String");
+                        dcol.DefaultValue = col1;
                     }
 
                     else if (sValue[0] == 'I')
                     {
-                        drow.DataType = System.Type.GetType("System.Int32");
+                        dcol.DataType = System.Type.GetType("System.Int32");
                         if (col1.Length == 0)
                         {
-                            drow.DefaultValue = 0;
+                            dcol.DefaultValue = 0;
                         }
                         else
                         {
-                            drow.DefaultValue = Convert.ToInt32(col1);
+                            dcol.DefaultValue = Convert.ToInt32(col1);
                         }
                     }
 
                     else if (sValue[0] == 'b')
                     {
-                        drow.DataType = System.Type.GetType("System.Boolean");
+                        dcol.DataType = System.Type.GetType("System.Boolean");
                         if (col1.Length == 0)
                         {
-                            drow.DefaultValue = false;
+                            dcol.DefaultValue = false;
                         }
                         else
                         {
-                            drow.DefaultValue = true;
+                            dcol.DefaultValue = true;
                         }
                     }
                     else if (sValue[0] == 'D')
                     {
-                        drow.DataType = System.Type.GetType("System.DateTime");
+                        dcol.DataType = System.Type.GetType("System.DateTime");
                         if (col1.Length == 0)
                         {
-                            drow.DefaultValue = Convert.ToDateTime("1900-01-01");
+                            dcol.DefaultValue = Convert.ToDateTime("1900-01-01");
                         }
                         else
                         {
-                            drow.DefaultValue = Convert.ToDateTime(col1);
+                            dcol.DefaultValue = Convert.ToDateTime(col1);
                         }
                     }
 
                     else if (sValue[0] == 'T')
                     {
-                        drow.DataType = System.Type.GetType("System.TimeSpan");
-                        drow.DefaultValue = new TimeSpan(0, 0, 0, 0, 0);
+                        dcol.DataType = System.Type.GetType("System.TimeSpan");
+                        dcol.DefaultValue = new TimeSpan(0, 0, 0, 0, 0);
                     }
 
                     else
                     {
-                        drow.DataType = System.Type.GetType("System.String");
-                        drow.DefaultValue = col1;
+                        dcol.DataType = System.Type.GetType("System.String");
+                        dcol.DefaultValue = col1;
                     }
                 }
                 else
                 {
-                    drow.DataType = System.Type.GetType("System.String");
-                    drow.DefaultValue = "";
+                    dcol.DataType = System.Type.GetType("System.String");
+                    dcol.DefaultValue = "";
                 }
 
 
-                dt.Columns.Add(drow);
+                dt.Columns.Add(dcol);
             }
 
             return dt;
@@ -1172,16 +1172,16 @@ namespace Wellebex
             sb.Append("WHERE sifra_brojcanika = '" + SqlEsc(sSifraBroj) + "' AND tekuca_godina = '" + SqlEsc(sYr) + "' AND sifra_blagajne = '" + SqlEsc(sBlag) + "'");
 
             sh.OpenConnection();
-            object sFnd = sh.ExecuteScalar(sb.ToString(), CommandType.Text);
+            object oFnd = sh.ExecuteScalar(sb.ToString(), CommandType.Text);
             sh.CloseConnection();
            
-            if (sFnd == null)
+            if (oFnd == null)
             {
                 bRet = false;
             }
             else
             {
-                iBr = Convert.ToInt32(sFnd);
+                iBr = Convert.ToInt32(oFnd);
             }
 
             if (bRet)
@@ -1219,15 +1219,15 @@ namespace Wellebex
             sb.Append("FROM brojac_dokumenata ");
             sb.Append("WHERE sifra_brojcanika = '" + SqlEsc(sSifraBroj) + "' AND tekuca_godina = '" + SqlEsc(sYr) + "' AND sifra_blagajne = '" + SqlEsc(sBlag) + "'");
 
-            object sFnd = _sh.ExecuteScalar(sb.ToString(), CommandType.Text);
-            if (sFnd == null)
+            object oFnd = _sh.ExecuteScalar(sb.ToString(), CommandType.Text);
+            if (oFnd == null)
             {
                 iBr = 1;
             }
             else
             {
                 bRow = true;                    //row set - ostaviti UPDATE
-                iBr = Convert.ToInt32(sFnd);
+                iBr = Convert.ToInt32(oFnd);
                 iBr++;
             }
 

@@ -577,18 +577,18 @@ namespace Wellebex
             // dbo.glava_dnevnih_racuna
             if (bCommit)
             {
-                DataRow drPlac = dvd.Rows[0];
+                DataRow drVd = dvd.Rows[0];
                 sbSql = new StringBuilder("INSERT INTO dbo.glava_dnevnih_racuna (sifra_blagajne, sif_vreste, datum, arhivski_racun, stol, iznos_racuna, br_ulaz, sifra_np, valuta_def, opis_vd) VALUES('");
 
                 sbSql.Append(SqlText(szMkd) + "', '");
-                sbSql.Append(SqlText(drPlac["sifra"].ToString().Trim()) + "', '");
+                sbSql.Append(SqlText(drVd["sifra"].ToString().Trim()) + "', '");
                 sbSql.Append(DateTime.Now.ToString("yyyy-MM-dd") + "', '");
                 sbSql.Append(SqlText(sCode) + "', '");
                 sbSql.Append(SqlText(sCode) + "', ");
                 // The header amount is the negated prepayment, with entry type 'C', payment "GOT"
                 // and currency "KN" fixed.
                 sbSql.Append((-dPredujam).ToString().Replace(',', '.') + ", 'C', 'GOT', 'KN', '");
-                sbSql.Append(SqlText(drPlac["opis"].ToString().Trim()) + "')");
+                sbSql.Append(SqlText(drVd["opis"].ToString().Trim()) + "')");
 
                 if (sqlHelper.ExecuteNonQuery(sbSql.ToString(), System.Data.CommandType.Text) < 1)
                 {
