@@ -47,7 +47,7 @@ namespace Wellebex
         /// <summary>
         /// The default range is the last seven days up to today at midnight.
         /// </summary>
-        private void PrintingForm_Load(object sender, System.EventArgs e)
+        private void PreglrdPopisFaktura_Load(object sender, System.EventArgs e)
         {
             dtDo.Value = DateTime.Now.Date;
             dtOd.Value = (dtDo.Value - new TimeSpan(7, 0,0,0));
@@ -397,7 +397,7 @@ namespace Wellebex
             this.MinimizeBox = false;
             this.Name = "PreglrdPopisFaktura";
             this.Text = "Popis faktura za period";
-            this.Load += new System.EventHandler(this.PrintingForm_Load);
+            this.Load += new System.EventHandler(this.PreglrdPopisFaktura_Load);
             this.groupBox1.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

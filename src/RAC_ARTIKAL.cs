@@ -84,11 +84,8 @@ namespace Wellebex
             if (DG_ARTIKLI.RowCount > 0)
             {
                 string sSifra, sPaket;
-                // Columns are read by index: 5 is cSifra (sifra_robe) and 11 is cPaket
-                // (ima_normativ). Reordering the grid's columns changes what is passed back to the
-                // bill form.
-                sSifra = DG_ARTIKLI[5, DG_ARTIKLI.CurrentCell.RowIndex].Value == null ? "" : DG_ARTIKLI[5, DG_ARTIKLI.CurrentCell.RowIndex].Value.ToString();
-                sPaket = DG_ARTIKLI[11, DG_ARTIKLI.CurrentCell.RowIndex].Value == null ? "" : DG_ARTIKLI[11, DG_ARTIKLI.CurrentCell.RowIndex].Value.ToString();
+                sSifra = DG_ARTIKLI[cSifra.Index, DG_ARTIKLI.CurrentCell.RowIndex].Value == null ? "" : DG_ARTIKLI[cSifra.Index, DG_ARTIKLI.CurrentCell.RowIndex].Value.ToString();
+                sPaket = DG_ARTIKLI[cPaket.Index, DG_ARTIKLI.CurrentCell.RowIndex].Value == null ? "" : DG_ARTIKLI[cPaket.Index, DG_ARTIKLI.CurrentCell.RowIndex].Value.ToString();
 
                 if (sSifra == string.Empty || sPaket == string.Empty)
                 {

@@ -158,8 +158,8 @@ namespace Wellebex
             this.DG_NP.RowHeadersVisible = false;
             this.DG_NP.Size = new System.Drawing.Size(334, 264);
             this.DG_NP.TabIndex = 0;
-            this.DG_NP.Sorted += new System.EventHandler(this.DG_ARTIKLI_Sorted);
-            this.DG_NP.DoubleClick += new System.EventHandler(this.DG_ARTIKLI_DoubleClick);
+            this.DG_NP.Sorted += new System.EventHandler(this.DG_NP_Sorted);
+            this.DG_NP.DoubleClick += new System.EventHandler(this.DG_NP_DoubleClick);
             // 
             // dataGridViewImageColumn1
             // 

@@ -94,17 +94,13 @@ namespace Wellebex
             TB_SEARCH.Select();
         }
 
-        /// <summary>
-        /// Grid column 2 is cSifraNp, bound to sif_nacina_placanja. Reordering the designer columns
-        /// changes which value is saved.
-        /// </summary>
         private void BTN_OK_Click(object sender, EventArgs e)
         {
             if (DG_NP.RowCount <= 0)
             {
                 return;
             }
-            string sSif = DG_NP[2, DG_NP.CurrentCell.RowIndex].Value == null ? "" : DG_NP[2, DG_NP.CurrentCell.RowIndex].Value.ToString();
+            string sSif = DG_NP[cSifraNp.Index, DG_NP.CurrentCell.RowIndex].Value == null ? "" : DG_NP[cSifraNp.Index, DG_NP.CurrentCell.RowIndex].Value.ToString();
 
             // A row with no payment code is rejected before anything is stored.
             if (sSif == string.Empty)
@@ -147,7 +143,7 @@ namespace Wellebex
             Close();
         }
 
-        private void DG_ARTIKLI_Sorted(object sender, EventArgs e)
+        private void DG_NP_Sorted(object sender, EventArgs e)
         {
             int iExist;
             uttr.CheckPackage(DG_NP, out iExist, 0);
@@ -164,7 +160,7 @@ namespace Wellebex
             Close();
         }
 
-        private void DG_ARTIKLI_DoubleClick(object sender, EventArgs e)
+        private void DG_NP_DoubleClick(object sender, EventArgs e)
         {
             BTN_OK_Click(sender, e);
         }

@@ -73,25 +73,22 @@ namespace Wellebex
 			if (DG_PARTNER.RowCount > 0)
 			{
 				string sSif;
-				// Column indexes are grid positions: 0 is the image column, 1 the partner code, 2
-				// the partner name. Reordering the Columns.AddRange list changes what is read
-				// here.
-				if (DG_PARTNER[1, DG_PARTNER.CurrentCell.RowIndex].Value == null)
+				if (DG_PARTNER[cSifPar.Index, DG_PARTNER.CurrentCell.RowIndex].Value == null)
 				{
 					sSif = "";
 				}
 				else
 				{
-					sSif = DG_PARTNER[1, DG_PARTNER.CurrentCell.RowIndex].Value.ToString();
+					sSif = DG_PARTNER[cSifPar.Index, DG_PARTNER.CurrentCell.RowIndex].Value.ToString();
 				}
 				string sNaziv;
-				if (DG_PARTNER[2, DG_PARTNER.CurrentCell.RowIndex].Value == null)
+				if (DG_PARTNER[cNaziv.Index, DG_PARTNER.CurrentCell.RowIndex].Value == null)
 				{
 					sNaziv = "";
 				}
 				else
 				{
-					sNaziv = DG_PARTNER[2, DG_PARTNER.CurrentCell.RowIndex].Value.ToString();
+					sNaziv = DG_PARTNER[cNaziv.Index, DG_PARTNER.CurrentCell.RowIndex].Value.ToString();
 				}
 				// A row without a code is rejected and the form stays open; a missing name is
 				// passed on as an empty string.
@@ -130,7 +127,7 @@ namespace Wellebex
 			Close();
 		}
 
-		private void DG_ARTIKLI_DoubleClick(object sender, System.EventArgs e)
+		private void DG_PARTNER_DoubleClick(object sender, System.EventArgs e)
 		{
 			BTN_OK_Click(sender, e);
 		}
@@ -256,7 +253,7 @@ namespace Wellebex
 			DG_PARTNER.RowHeadersVisible = false;
 			DG_PARTNER.Size = new Size(747, 264);
 			DG_PARTNER.TabIndex = 0;
-			DG_PARTNER.DoubleClick += DG_ARTIKLI_DoubleClick;
+			DG_PARTNER.DoubleClick += DG_PARTNER_DoubleClick;
 			dataGridViewImageColumn1.HeaderText = "";
 			dataGridViewImageColumn1.Image = Properties.Resources.Item_16x;
 			dataGridViewImageColumn1.Name = "dataGridViewImageColumn1";

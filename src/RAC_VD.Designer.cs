@@ -189,8 +189,8 @@ namespace Wellebex
             this.DG_VD.RowHeadersVisible = false;
             this.DG_VD.Size = new System.Drawing.Size(747, 264);
             this.DG_VD.TabIndex = 0;
-            this.DG_VD.Sorted += new System.EventHandler(this.DG_ARTIKLI_Sorted);
-            this.DG_VD.DoubleClick += new System.EventHandler(this.DG_ARTIKLI_DoubleClick);
+            this.DG_VD.Sorted += new System.EventHandler(this.DG_VD_Sorted);
+            this.DG_VD.DoubleClick += new System.EventHandler(this.DG_VD_DoubleClick);
             // 
             // dataGridViewImageColumn1
             // 

@@ -123,11 +123,8 @@ namespace Wellebex
             {
                 return;
             }
-            // Column indices follow the designer order: 0 is the image column, 1 is "opis"
-            // (description), 2 is "sifra" (code). Reordering columns in the designer changes what
-            // is read here.
-            string s_opis = DG_VD[1, DG_VD.CurrentCell.RowIndex].Value == null ? "" : DG_VD[1, DG_VD.CurrentCell.RowIndex].Value.ToString();
-            string s_sifVd = DG_VD[2, DG_VD.CurrentCell.RowIndex].Value == null ? "" : DG_VD[2, DG_VD.CurrentCell.RowIndex].Value.ToString();
+            string s_opis = DG_VD[cVd.Index, DG_VD.CurrentCell.RowIndex].Value == null ? "" : DG_VD[cVd.Index, DG_VD.CurrentCell.RowIndex].Value.ToString();
+            string s_sifVd = DG_VD[cSifraVd.Index, DG_VD.CurrentCell.RowIndex].Value == null ? "" : DG_VD[cSifraVd.Index, DG_VD.CurrentCell.RowIndex].Value.ToString();
 
 
             // Both description and code must be present before anything is saved or passed back;
@@ -180,7 +177,7 @@ namespace Wellebex
             #endregion RETURN 
         }
 
-        private void DG_ARTIKLI_Sorted(object sender, EventArgs e)
+        private void DG_VD_Sorted(object sender, EventArgs e)
         {
             int iExist;
             uttr.CheckPackage(DG_VD, out iExist, 0);
@@ -212,7 +209,7 @@ namespace Wellebex
 
         #region GET - SET DATA ======================================================================
 
-        private void DG_ARTIKLI_DoubleClick(object sender, EventArgs e)
+        private void DG_VD_DoubleClick(object sender, EventArgs e)
         {
             // Double-clicking the grid acts the same as the OK button.
             BTN_OK_Click(sender, e);
