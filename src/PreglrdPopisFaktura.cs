@@ -97,7 +97,7 @@ namespace Wellebex
         private void PreparePregled()
         {
             int SelInd = listBox1.SelectedIndex;
-            string SelItem = (string)listBox1.Items[SelInd].ToString();
+            string SelItem = listBox1.Items[SelInd].ToString();
             SqlHelper sqlhlp = new SqlHelper();
             DataTable dataTable = new DataTable();
             PrintGView po_win = new PrintGView();
@@ -134,7 +134,6 @@ namespace Wellebex
                 sbSelect.Append("' AND status = 'A' ");
                 sbSelect.Append("ORDER BY datum_promjene DESC, naziv_partnera");
                 //
-                string sSltQuery = sbSelect.ToString();
                 sqlhlp.OpenConnection();
                 dataTable = sqlhlp.ExecuteDataTable(sbSelect.ToString(), CommandType.Text);
                 sqlhlp.CloseConnection();
@@ -161,7 +160,6 @@ namespace Wellebex
                 sbSelect.Append("' AND status = 'A' ");
                 sbSelect.Append("ORDER BY datum_promjene DESC, naziv_partnera");
                 //
-                string sSltQuery = sbSelect.ToString();
                 sqlhlp.OpenConnection();
                 dataTable = sqlhlp.ExecuteDataTable(sbSelect.ToString(), CommandType.Text);
                 sqlhlp.CloseConnection();
@@ -187,7 +185,6 @@ namespace Wellebex
                 sbSelect.Append("' AND status = '@' ");
                 sbSelect.Append("ORDER BY datum_promjene DESC, naziv_partnera");
                 //
-                string sSltQuery = sbSelect.ToString();
                 sqlhlp.OpenConnection();
                 dataTable = sqlhlp.ExecuteDataTable(sbSelect.ToString(), CommandType.Text);
                 sqlhlp.CloseConnection();
@@ -213,7 +210,6 @@ namespace Wellebex
                 sbSelect.Append("' AND status = 'N' ");
                 sbSelect.Append("ORDER BY datum_promjene DESC, naziv_partnera");
                 //
-                string sSltQuery = sbSelect.ToString();
                 sqlhlp.OpenConnection();
                 dataTable = sqlhlp.ExecuteDataTable(sbSelect.ToString(), CommandType.Text);
                 sqlhlp.CloseConnection();

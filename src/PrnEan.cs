@@ -221,11 +221,7 @@ namespace Wellebex
         /// </summary>
         double ShortTableHead(double dHeadY)
         {
-            Double TopY;
-
-            TopY = dHeadY - ArialNormal.CapHeight(10) - 0.05;
-
-            return TopY;
+            return dHeadY - ArialNormal.CapHeight(10) - 0.05;
         }
 
         /// <summary>

@@ -377,11 +377,11 @@ namespace Wellebex
             {
                 // When the log itself cannot be written, that error is shown first and the
                 // original message follows.
-                MessageBox.Show(lex.Message.ToString());
+                MessageBox.Show(lex.Message);
             }
             // This runs even after a successful write, so every logged error also shows a message
             // box to the user.
-            MessageBox.Show(ex.Message.ToString());
+            MessageBox.Show(ex.Message);
         }
         /// <summary>
         /// Metoda za dohvat SqlCommand parametara
@@ -679,8 +679,7 @@ namespace Wellebex
         {
             try
             {
-                DataSet ds = new DataSet();
-                ds = ExecuteDataSet(commandText, cmdType, commandParameters);
+                DataSet ds = ExecuteDataSet(commandText, cmdType, commandParameters);
                 DataTable dt = new DataTable();
                 // An empty DataTable is returned when the command yields no result set. Null is
                 // returned only when an exception reaches this method.
@@ -711,7 +710,7 @@ namespace Wellebex
             try
             {
                 PrepareCommand(commandText, cmdType, commandParameters);
-                object returnObject = (object)command.ExecuteScalar();
+                object returnObject = command.ExecuteScalar();
                 command.Parameters.Clear();
                 return returnObject;
             }

@@ -21,9 +21,7 @@ namespace Wellebex
         private void RAC_ARTIKAL_Load(object sender, EventArgs e)
         {
             TB_MKD.Text = sMkd;
-            DataTable dtbl = new DataTable();
-
-            dtbl = uttr.GetArtikli(sMkd, 1);
+            DataTable dtbl = uttr.GetArtikli(sMkd, 1);
             
             DG_ARTIKLI.AutoGenerateColumns = false;
             DG_ARTIKLI.DataSource = dtbl;
@@ -115,7 +113,7 @@ namespace Wellebex
 
         private void CHK_PAKETI_CheckedChanged(object sender, EventArgs e)
         {
-            DataTable dtbl = new DataTable();
+            DataTable dtbl;
 
             if (CHK_PAKETI.Checked)
             {

@@ -208,8 +208,6 @@ namespace Wellebex
 			try
 			{
 				System.Diagnostics.Process[] myProcesses; 
-				System.Diagnostics.ProcessStartInfo myProcess =
-					new System.Diagnostics.ProcessStartInfo(); 
 
 				// Acts as a toggle: a running keyboard is asked to close its main window,
 				// otherwise a new one is started from the working directory.
@@ -220,9 +218,8 @@ namespace Wellebex
 				}
 				else
 				{
-					myProcess.FileName = "OnScrKbd.exe";
 					// Start the process.
-					System.Diagnostics.Process.Start(myProcess.FileName);
+					System.Diagnostics.Process.Start("OnScrKbd.exe");
 				}
 			}
 			catch
@@ -255,8 +252,7 @@ namespace Wellebex
 
 		
 			
-			DataTable dtOperater = new DataTable();
-			dtOperater = uttr.GetOperater(sMkd,this.TB_LOZINKA.Text);
+			DataTable dtOperater = uttr.GetOperater(sMkd,this.TB_LOZINKA.Text);
 
 			if(dtOperater.Rows.Count==0)
 			{
@@ -328,8 +324,6 @@ namespace Wellebex
 			try
 			{
 				System.Diagnostics.Process[] myProcesses; 
-				System.Diagnostics.ProcessStartInfo myProcess =
-					new System.Diagnostics.ProcessStartInfo(); 
 
 				myProcesses = System.Diagnostics.Process.GetProcessesByName("OnScrKbd");
 				if (myProcesses.Length != 0)
@@ -338,9 +332,8 @@ namespace Wellebex
 				}
 				else
 				{
-					myProcess.FileName = "OnScrKbd.exe";
 					// Start the process.
-					System.Diagnostics.Process.Start(myProcess.FileName);
+					System.Diagnostics.Process.Start("OnScrKbd.exe");
 				}
 			}
 			catch

@@ -44,14 +44,14 @@ namespace Wellebex
                     ComPort.PortName = "COM" + bpar.iPort.ToString();
                     ComPort.BaudRate = 9600; //default 
                     ComPort.DataBits = 8;
-                    ComPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
-                    ComPort.Handshake = (Handshake)Enum.Parse(typeof(Handshake), "None");
-                    ComPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None");
+                    ComPort.StopBits = StopBits.One;
+                    ComPort.Handshake = Handshake.None;
+                    ComPort.Parity = Parity.None;
                     ComPort.Open();
                 }
                 catch (Exception ex)
                 {
-                    strErrMessage = ex.Message.ToString();
+                    strErrMessage = ex.Message;
                 }
 
                 if (strErrMessage.Length > 0)
@@ -75,8 +75,7 @@ namespace Wellebex
         private void BTN_OK_Click(object sender, EventArgs e)
         {
             sMkd = TB_MKD.Text;
-            DataTable dt = new DataTable();
-            dt = uttr.GetKlijent(bpar.sMkd, TB_KLIJENT.Text);
+            DataTable dt = uttr.GetKlijent(bpar.sMkd, TB_KLIJENT.Text);
             if (dt.Rows.Count <= 0)
             {
                 TB_KLIJENT.SelectionStart = 0;

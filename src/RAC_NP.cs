@@ -29,8 +29,7 @@ namespace Wellebex
         {
             TB_MKD.Text = sMkd;
 
-            DataTable dt = new DataTable();
-            dt = uttr.GetNp(sMkd, sSifVd);
+            DataTable dt = uttr.GetNp(sMkd, sSifVd);
 
             DG_NP.AutoGenerateColumns = false;
             DG_NP.DataSource = dt;

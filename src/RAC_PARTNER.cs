@@ -23,8 +23,7 @@ namespace Wellebex
 		private void RAC_PARTNER_Load(object sender, System.EventArgs e)
 		{
 			TB_MKD.Text = sMkd;
-			DataTable tbPartnerImport = new DataTable();
-			tbPartnerImport = uttr.GetPartner(sMkd);
+			DataTable tbPartnerImport = uttr.GetPartner(sMkd);
 			DG_PARTNER.AutoGenerateColumns = false;
 			DG_PARTNER.DataSource = tbPartnerImport;
 			TB_SEARCH.Select();

@@ -26,10 +26,9 @@ namespace Wellebex
         {
             TB_MKD.Text = sMkd;
 
-            DataTable dt = new DataTable();
             // The grid columns are defined in the designer and AutoGenerateColumns is off, so only
             // the bound DataPropertyNames are shown.
-            dt = uttr.GetVd(sMkd, "", 0);
+            DataTable dt = uttr.GetVd(sMkd, "", 0);
             DG_VD.AutoGenerateColumns = false;
             DG_VD.DataSource = dt;
             TB_SEARCH.Select();

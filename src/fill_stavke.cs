@@ -59,7 +59,6 @@ namespace Wellebex
                         }
 
 
-                        dtTmp1 = new DataTable();
                         dtTmp1 = uttr.GetPaketFromCjenik(sMkd, sSifArtikla);
 
                         if (dtTmp1.Rows.Count > 0)
@@ -113,8 +112,7 @@ namespace Wellebex
             if (sPaket == "NE")
             {
                 // Dodaj artikl u listu
-                System.Data.DataTable dtArtAdd = new System.Data.DataTable();
-                dtArtAdd = uttr.GetArtFromCjenik(sMkd, sSifArtikla);
+                System.Data.DataTable dtArtAdd = uttr.GetArtFromCjenik(sMkd, sSifArtikla);
 
                 if (dtArtAdd.Rows.Count > 0)
                 {
@@ -501,13 +499,12 @@ namespace Wellebex
             sb.Append("WHERE RTRIM(sifra_blagajne)=RTRIM('" + (skasa ?? "").Replace("'", "''") + "') AND RTRIM(arhivski_racun)= '" + (sStol ?? "").Replace("'", "''") + "' ");
 
             System.Object o = _sh.ExecuteScalar(sb.ToString(), CommandType.Text);
-            if (o != null) { b = false; int id = Convert.ToInt32(o); }
+            if (o != null) { b = false; }
             #endregion
 
             if (b)
             {
                 #region XDbInsGlavaRac
-                string sqlins;
                 System.Text.StringBuilder insertsql = new System.Text.StringBuilder("INSERT INTO glava_dnevnih_racuna ");
                 insertsql.Append("(vrijeme_kreiranja,sifra_blagajne,opis_blagajne,id_operatera,ime_operatera,sif_vreste,datum,arhivski_racun,");
                 insertsql.Append("br_ulaz,stol,opis_stola,sifra_partnera,opis_partnera,broj_kopija,sifra_np,");
@@ -552,9 +549,7 @@ namespace Wellebex
                 insertsql.Append(dr["oznaka_posl_prostora"].ToString().Trim().Replace("'", "''") + "', '");
                 insertsql.Append(dr["opis_d"].ToString().Trim().Replace("'", "''") + "', ");
                 insertsql.Append(dr["ceka_jir"] + ") ");
-                sqlins = insertsql.ToString();
-
-                if (_sh.ExecuteNonQuery(sqlins, CommandType.Text) == 0) { return false; }
+                if (_sh.ExecuteNonQuery(insertsql.ToString(), CommandType.Text) == 0) { return false; }
                 #endregion
             }
             return b;

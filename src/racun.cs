@@ -22,7 +22,6 @@ namespace Wellebex
         {
             sReturn = "";
             sMsg = "";
-            bool func = true;
             string sSqlComm = "spGetKlijetData";
 
             #region Napravi decimalnu iznos
@@ -72,7 +71,7 @@ namespace Wellebex
                 sMsg = par4.Value.ToString();
             }
 
-            return func;
+            return true;
         }
 
         /// <summary>
@@ -135,8 +134,7 @@ namespace Wellebex
                     // succeeded. Here the table code doubles as the temporary archive number.
                     if (b == true && save == false)
                     {
-                        DataTable lGlaRac = new DataTable();
-                        lGlaRac = utt.CreateListGlavaRacuna();
+                        DataTable lGlaRac = utt.CreateListGlavaRacuna();
 
                         if(lGlaRac == null)
                         {
@@ -515,7 +513,7 @@ namespace Wellebex
                     Par("@iznos_pp", totalpp),
                     Par("@total", tot),
                     Par("@priznati_iznos", nAmount),
-                    Par("@opis_blagajne", opis.ToString().Trim()),
+                    Par("@opis_blagajne", opis.Trim()),
                     Par("@stari_racun", sStol),
                     Par("@sifra_blagajne", sBlag) };
 

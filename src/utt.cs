@@ -217,7 +217,7 @@ namespace Wellebex
             for (int ii = 0; ii < iCnt; ii++)
             {
                
-                sDel = Files[ii].FullName.ToString();
+                sDel = Files[ii].FullName;
                 if (File.Exists(sDel) == true) {
                   File.Delete(sDel);
                 }
@@ -644,7 +644,7 @@ namespace Wellebex
             }
             catch (Exception ex)
             {
-                errMsg = ex.Message.ToString();
+                errMsg = ex.Message;
                 return -1;
             }
 
@@ -749,7 +749,7 @@ namespace Wellebex
             }
             catch (Exception exx)
             {
-                strMsg = "Error folder not created -> " + exx.Message.ToString();
+                strMsg = "Error folder not created -> " + exx.Message;
                 return false;
             }
             return true;

@@ -33,9 +33,7 @@ namespace Wellebex
         }
         public static string LightBeep(int imsec, int iLight)
         {
-            string s2 = String.Format("<gatwriter><request id=\"beep\"><ms>{0}</ms><led>{1}</led></request></gatwriter>", imsec.ToString(), iLight.ToString());
-
-            return s2;
+            return String.Format("<gatwriter><request id=\"beep\"><ms>{0}</ms><led>{1}</led></request></gatwriter>", imsec.ToString(), iLight.ToString());
         }
 
         public static string Getcardstatus(string sCode)

@@ -242,7 +242,7 @@ namespace Wellebex
 			}		
 			catch(Exception ex){
 				iMessage = 0;
-				sMsg = ex.Message.ToString();
+				sMsg = ex.Message;
 			}
 
 			if(iMessage == 1) {
