@@ -237,10 +237,6 @@ namespace Wellebex
             {
                 Process.Start("OnScrKbd.exe");
             }
-            else if (File.Exists("OnScrKbd.exe"))
-            {
-                Process.Start("OnScrKbd.exe");
-            }
             txtBarCod.Focus();
         }
 
