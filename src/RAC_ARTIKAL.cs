@@ -128,9 +128,8 @@ namespace Wellebex
             DG_ARTIKLI.AutoGenerateColumns = false;
             DG_ARTIKLI.DataSource = dtbl;
 
-            int iExist;
-            uttr.CheckPackage(DG_ARTIKLI, out iExist, 0);
-            // The new table keeps the search that stays in the box.
+            // The new table keeps the search that stays in the box; that step also marks the
+            // packages again.
             TB_SEARCH_TextChanged(sender, e);
 
             TB_SEARCH.Select();
